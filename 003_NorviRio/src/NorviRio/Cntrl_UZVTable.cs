@@ -1,0 +1,1876 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using FennoTec;
+using DorleTix;
+using LorreTia;
+using SelneLin;
+
+namespace NorviRio
+{
+	/// <summary>
+	/// Grid with subjects as rows and, per class, an hours column and a teacher column. Rows 0..2
+	/// are fixed headers and columns 0..1 a fixed fronter showing subject and open hours. The rest
+	/// scrolls in 20 px and 50 px units.
+	/// </summary>
+	public class Cntrl_UZVTable : UserControl
+	{
+		/// <summary>
+		/// Raised after an hours or teacher change was written, with copies of the UZV before and
+		/// after.
+		/// </summary>
+		[Category("Behavior")]
+		public event EventHandler<CellContentChangedEventArgs> CellContentValidated;
+
+		/// <summary>
+		/// Raised with the combo box as sender before a teacher entry is accepted. Setting Cancel
+		/// keeps the editor open.
+		/// </summary>
+		[Category("Behavior")]
+		public event CancelEventHandler CellContentValidating;
+
+		private static Pen sHeaderlinePen1 = new Pen(SystemColors.Window, 1);
+
+		private static Pen sHeaderlinePen2 = new Pen(SystemColors.Window, 2);
+
+		private static Pen sContentlinePen = new Pen(SystemColors.ControlDark, 1);
+
+		private static SolidBrush sText1Brush = new SolidBrush(Color.Black);
+
+		private static SolidBrush sText2Brush = new SolidBrush(Color.Black);
+
+		private static SolidBrush sBackgroundBrush = new SolidBrush(UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundCell]);
+
+		private BorderStyle pBorderStyle;
+
+		private int pBorderOffset;
+
+		private float TableWidth;
+
+		private float TableHeight;
+
+		private int mTeacherCellWidth;
+
+		private List<UZVRow> pRows;
+
+		private List<UZVCol> pCols;
+
+		private UZVCell[,] pCells;
+
+		private int mAnzHeader;
+
+		private int mAnzFronter;
+
+		protected int[,] selectedIndecesCells;
+
+		private int mSelectedRow = -1;
+
+		private int mSelectedColumn = -1;
+
+		private bool isEdited;
+
+		public bool bQuestionMarkRed;
+
+		private string mLastEditBoxStr = "";
+
+		private Control mEditControl;
+
+		public Schuljahr mAktSchuljahr;
+
+		private VScrollBar VScrollBar;
+
+		private HScrollBar HScrollBar;
+
+		public DSComboBox1 CmbBox_EditBox;
+
+		private Panel Pnl_Corner;
+
+		private ImageList ColumnIconsList;
+
+		private ToolTip toolTip1;
+
+		private Button But_CloseAll;
+
+		private Button But_OpenAll;
+
+		private TextBox TxtBox_EditBox;
+
+		private IContainer components;
+
+		[Category("Appearance")]
+		[Browsable(false)]
+		public int TeacherCellWidth
+		{
+			get
+			{
+				return mTeacherCellWidth;
+			}
+			set
+			{
+				mTeacherCellWidth = value;
+			}
+		}
+
+		[Description("Gibt an, ob das Control einen Rahmen hat und wie dieser Rahmen aussieht.")]
+		[Category("Appearance")]
+		public BorderStyle BorderStyle
+		{
+			get
+			{
+				return pBorderStyle;
+			}
+			set
+			{
+				pBorderStyle = value;
+				// Offset is the border thickness in pixels. Scrollbars, the corner panel and the
+				// edit area are all inset by it.
+				switch (value)
+				{
+					case BorderStyle.None:
+						pBorderOffset = 0;
+						break;
+					case BorderStyle.FixedSingle:
+						pBorderOffset = 1;
+						break;
+					case BorderStyle.Fixed3D:
+						pBorderOffset = 2;
+						break;
+				}
+				DockPadding.All = pBorderOffset;
+				Pnl_Corner.Top = BorderOffset;
+				Pnl_Corner.Left = BorderOffset;
+			}
+		}
+
+		public int BorderOffset => pBorderOffset;
+
+		[Category("Behavior")]
+		[Description("Gibt an, ob die vertikale Bildlaufleiste aktiviert ist.")]
+		public bool VScrollbarEnabled
+		{
+			get
+			{
+				return VScrollBar.Enabled;
+			}
+			set
+			{
+				VScrollBar.Enabled = value;
+			}
+		}
+
+		[Description("Ruft den Wert ab, der zur Value-Eigenschaft des vertikalen Bildlauffelds addiert oder von dieser subtrahiert werden soll, wenn das Bildlauffeld um einen kleinen Abstand verschoben wird, oder legt diesen fest.")]
+		[Category("Behavior")]
+		public int VSmallChange
+		{
+			get
+			{
+				return VScrollBar.SmallChange;
+			}
+			set
+			{
+				VScrollBar.SmallChange = value;
+			}
+		}
+
+		[Description("Ruft einen Wert ab, der zur Value-Eigenschaft des vertikalen Bildlauffelds addiert oder von dieser subtrahiert werden soll, wenn das Bildlauffeld um einen größeren Abstand verschoben wird, oder legt diesen fest.")]
+		[Category("Behavior")]
+		public int VLargeChange
+		{
+			get
+			{
+				return VScrollBar.LargeChange;
+			}
+			set
+			{
+				VScrollBar.LargeChange = value;
+			}
+		}
+
+		[Description("Die Position des Ziehpunkts der vertikalen Bildlaufleiste.")]
+		public int VScrollbarValue
+		{
+			get
+			{
+				return VScrollBar.Value;
+			}
+			set
+			{
+				VScrollBar.Value = value;
+			}
+		}
+
+		[Description("Gibt an, ob die horizontale Bildlaufleiste aktiviert ist.")]
+		[Category("Behavior")]
+		public bool HScrollbarEnabled
+		{
+			get
+			{
+				return HScrollBar.Enabled;
+			}
+			set
+			{
+				HScrollBar.Enabled = value;
+			}
+		}
+
+		[Description("Ruft einen Wert ab, der zur Value-Eigenschaft der horizontalen Bildlaufleiste addiert oder von dieser subtrahiert werden soll, wenn die Bildlaufleiste um einen kleinen Abstand verschoben wird, oder legt diesen fest.")]
+		[Category("Behavior")]
+		public int HSmallChange
+		{
+			get
+			{
+				return HScrollBar.SmallChange;
+			}
+			set
+			{
+				HScrollBar.SmallChange = value;
+			}
+		}
+
+		[Description("Ruft einen Wert ab, der zur Value-Eigenschaft der horizontalen Bildlaufleiste addiert oder von dieser subtrahiert werden soll, wenn die Bildlaufleiste um einen größeren Abstand verschoben wird, oder legt diesen fest.")]
+		[Category("Behavior")]
+		public int HLargeChange
+		{
+			get
+			{
+				return HScrollBar.LargeChange;
+			}
+			set
+			{
+				HScrollBar.LargeChange = value;
+			}
+		}
+
+		[Description("Die Position des Ziehpunkts der horizontalen Bildlaufleiste.")]
+		public int HScrollbarValue
+		{
+			get
+			{
+				return HScrollBar.Value;
+			}
+			set
+			{
+				HScrollBar.Value = value;
+			}
+		}
+
+		/// <summary>
+		/// Visible cell area without scrollbars and border, on each side.
+		/// </summary>
+		private int BoxHeight => Height - HScrollBar.Height - 2 * BorderOffset;
+
+		private int BoxWidth => Width - VScrollBar.Width - 2 * BorderOffset;
+
+		[Browsable(false)]
+		public bool IsEdited
+		{
+			get
+			{
+				return isEdited;
+			}
+			set
+			{
+				isEdited = value;
+			}
+		}
+
+		[Browsable(false)]
+		public bool IsTeacherSelected
+		{
+			get
+			{
+				// -1 in either index means nothing is selected.
+				if (SelectedRow < 0 || SelectedColumn < 0)
+				{
+					return false;
+				}
+				return pCells[SelectedRow, SelectedColumn].IsType(UZVContentType.Lehrer);
+			}
+		}
+
+		[Browsable(false)]
+		public bool IsTimeSelected
+		{
+			get
+			{
+				if (SelectedRow < 0 || SelectedColumn < 0)
+				{
+					return false;
+				}
+				return pCells[SelectedRow, SelectedColumn].IsType(UZVContentType.Stundenzahl);
+			}
+		}
+
+		[Browsable(false)]
+		public int SelectedColumn => mSelectedColumn;
+
+		[Browsable(false)]
+		public int SelectedRow => mSelectedRow;
+
+		[Browsable(false)]
+		public string SelectedCellClass
+		{
+			get
+			{
+				if (SelectedRow < 0 || SelectedColumn < 0)
+				{
+					return "";
+				}
+				return pCells[mSelectedRow, mSelectedColumn].Klasse;
+			}
+		}
+
+		[Browsable(false)]
+		public string SelectedCellLesson
+		{
+			get
+			{
+				if (SelectedRow < 0 || SelectedColumn < 0)
+				{
+					return "";
+				}
+				return pCells[mSelectedRow, mSelectedColumn].Fach;
+			}
+		}
+
+		public Cntrl_UZVTable()
+		{
+			InitializeComponent();
+			MouseWheel += Cntrl_UZVTable_MouseWheel;
+			SetStyle(ControlStyles.UserPaint, value: true);
+			SetStyle(ControlStyles.AllPaintingInWmPaint, value: true);
+			SetStyle(ControlStyles.DoubleBuffer, value: true);
+			pBorderStyle = BorderStyle.None;
+			pBorderOffset = 0;
+			mTeacherCellWidth = 80;
+            pRows = new List<UZVRow>();
+            pCols = new List<UZVCol>();
+			// A 1x1 placeholder grid so pCells is never null before the first UpdateGrid.
+			pCells = new UZVCell[1, 1];
+            UZVRow item = new UZVRow();
+			pRows.Add(item);
+			UZVCol item2 = new UZVCol();
+			pCols.Add(item2);
+			UZVCell uZVCell = (pCells[0, 0] = new UZVCell());
+			bQuestionMarkRed = false;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Cntrl_UZVTable));
+			VScrollBar = new System.Windows.Forms.VScrollBar();
+			HScrollBar = new System.Windows.Forms.HScrollBar();
+			CmbBox_EditBox = new LorreTia.DSComboBox1();
+			Pnl_Corner = new System.Windows.Forms.Panel();
+			But_OpenAll = new System.Windows.Forms.Button();
+			ColumnIconsList = new System.Windows.Forms.ImageList(components);
+			But_CloseAll = new System.Windows.Forms.Button();
+			toolTip1 = new System.Windows.Forms.ToolTip(components);
+			TxtBox_EditBox = new System.Windows.Forms.TextBox();
+			Pnl_Corner.SuspendLayout();
+			SuspendLayout();
+			VScrollBar.Anchor = System.Windows.Forms.AnchorStyles.None;
+			VScrollBar.Location = new System.Drawing.Point(184, 0);
+			VScrollBar.Name = "VScrollBar";
+			VScrollBar.Size = new System.Drawing.Size(16, 184);
+			VScrollBar.TabIndex = 0;
+			VScrollBar.Scroll += new System.Windows.Forms.ScrollEventHandler(VScrollBar_Scroll);
+			HScrollBar.Anchor = System.Windows.Forms.AnchorStyles.None;
+			HScrollBar.Location = new System.Drawing.Point(0, 184);
+			HScrollBar.Name = "HScrollBar";
+			HScrollBar.Size = new System.Drawing.Size(184, 16);
+			HScrollBar.TabIndex = 1;
+			HScrollBar.Scroll += HScrollBar_Scroll;
+			CmbBox_EditBox.CaseSensitive = LorreTia.DSComboBox1.CompareCaseType.Both;
+			CmbBox_EditBox.DropDownWidth = 40;
+			CmbBox_EditBox.ItemsOnly = false;
+			CmbBox_EditBox.Location = new System.Drawing.Point(24, 56);
+			CmbBox_EditBox.MaxDropDownItems = 10;
+			CmbBox_EditBox.Name = "CmbBox_EditBox";
+			CmbBox_EditBox.Size = new System.Drawing.Size(128, 21);
+			CmbBox_EditBox.TabIndex = 9;
+			CmbBox_EditBox.Visible = false;
+			CmbBox_EditBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(CmbBox_EditBox_KeyPress);
+			CmbBox_EditBox.KeyDown += new System.Windows.Forms.KeyEventHandler(CmbBox_EditBox_KeyDown);
+			Pnl_Corner.BackColor = System.Drawing.SystemColors.Control;
+			Pnl_Corner.Controls.Add(But_OpenAll);
+			Pnl_Corner.Controls.Add(But_CloseAll);
+			Pnl_Corner.Location = new System.Drawing.Point(0, 0);
+			Pnl_Corner.Name = "Pnl_Corner";
+			Pnl_Corner.Size = new System.Drawing.Size(88, 40);
+			Pnl_Corner.TabIndex = 10;
+			Pnl_Corner.Paint += new System.Windows.Forms.PaintEventHandler(Pnl_Corner_Paint);
+			But_OpenAll.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+			But_OpenAll.BackColor = System.Drawing.Color.Transparent;
+			But_OpenAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			But_OpenAll.ForeColor = System.Drawing.Color.Transparent;
+			But_OpenAll.ImageIndex = 2;
+			But_OpenAll.ImageList = ColumnIconsList;
+			But_OpenAll.Location = new System.Drawing.Point(31, 18);
+			But_OpenAll.Name = "But_OpenAll";
+			But_OpenAll.Size = new System.Drawing.Size(30, 20);
+			But_OpenAll.TabIndex = 1;
+			toolTip1.SetToolTip(But_OpenAll, "Vergrößert die Spaltenbreite aller Spalten.");
+			But_OpenAll.UseVisualStyleBackColor = false;
+			But_OpenAll.Click += new System.EventHandler(But_OpenAll_Click);
+			But_OpenAll.MouseDown += new System.Windows.Forms.MouseEventHandler(But_OpenAll_MouseDown);
+			But_OpenAll.MouseUp += new System.Windows.Forms.MouseEventHandler(But_OpenAll_MouseUp);
+			ColumnIconsList.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("ColumnIconsList.ImageStream");
+			ColumnIconsList.TransparentColor = System.Drawing.Color.Transparent;
+			ColumnIconsList.Images.SetKeyName(0, "");
+			ColumnIconsList.Images.SetKeyName(1, "");
+			ColumnIconsList.Images.SetKeyName(2, "");
+			ColumnIconsList.Images.SetKeyName(3, "");
+			But_CloseAll.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+			But_CloseAll.BackColor = System.Drawing.Color.Transparent;
+			But_CloseAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			But_CloseAll.ForeColor = System.Drawing.Color.Transparent;
+			But_CloseAll.ImageIndex = 0;
+			But_CloseAll.ImageList = ColumnIconsList;
+			But_CloseAll.Location = new System.Drawing.Point(2, 18);
+			But_CloseAll.Name = "But_CloseAll";
+			But_CloseAll.Size = new System.Drawing.Size(30, 20);
+			But_CloseAll.TabIndex = 0;
+			toolTip1.SetToolTip(But_CloseAll, "Verkleinert die Spaltenbreite aller Spalten.");
+			But_CloseAll.UseVisualStyleBackColor = false;
+			But_CloseAll.Click += new System.EventHandler(But_CloseAll_Click);
+			But_CloseAll.MouseDown += new System.Windows.Forms.MouseEventHandler(But_CloseAll_MouseDown);
+			But_CloseAll.MouseUp += new System.Windows.Forms.MouseEventHandler(But_CloseAll_MouseUp);
+			TxtBox_EditBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			TxtBox_EditBox.Location = new System.Drawing.Point(25, 98);
+			TxtBox_EditBox.MaxLength = 3;
+			TxtBox_EditBox.Name = "TxtBox_EditBox";
+			TxtBox_EditBox.Size = new System.Drawing.Size(127, 20);
+			TxtBox_EditBox.TabIndex = 11;
+			TxtBox_EditBox.Visible = false;
+			TxtBox_EditBox.WordWrap = false;
+			TxtBox_EditBox.KeyDown += new System.Windows.Forms.KeyEventHandler(TxtBox_EditBox_KeyDown);
+			TxtBox_EditBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(TxtBox_EditBox_KeyPress);
+			BackColor = System.Drawing.SystemColors.Window;
+			Controls.Add(TxtBox_EditBox);
+			Controls.Add(Pnl_Corner);
+			Controls.Add(CmbBox_EditBox);
+			Controls.Add(HScrollBar);
+			Controls.Add(VScrollBar);
+			Name = "Cntrl_UZVTable";
+			Size = new System.Drawing.Size(200, 200);
+			MouseWheel += new System.Windows.Forms.MouseEventHandler(Cntrl_UZVTable_MouseWheel);
+			SizeChanged += new System.EventHandler(Cntrl_UZVTable_SizeChanged);
+			MouseEnter += new System.EventHandler(Cntrl_UZVTable_MouseEnter);
+			Pnl_Corner.ResumeLayout(false);
+			ResumeLayout(false);
+			PerformLayout();
+		}
+
+		private void Pnl_Corner_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			int x = 0;
+			int y = 0;
+			int num = 0;
+			int num2 = 0;
+			Graphics graphics = e.Graphics;
+			Pen headerlinePen = sHeaderlinePen1;
+			Pen headerlinePen2 = sHeaderlinePen2;
+			SolidBrush text1Brush = sText1Brush;
+			text1Brush.Color = Color.Black;
+			StringFormat format = new StringFormat();
+			format.FormatFlags |= StringFormatFlags.NoWrap;
+			if (!DesignMode)
+			{
+				for (int i = 0; i < mAnzFronter; i++)
+				{
+					num += pCols[i].Width;
+				}
+				for (int j = 0; j < mAnzHeader; j++)
+				{
+					num2 += pRows[j].Height;
+				}
+				// Sizes the corner panel to cover the fixed header-by-fronter block. It needs the
+				// three header rows and two fronter columns that UpdateGrid builds.
+				Pnl_Corner.Width = num + 1;
+				Pnl_Corner.Height = num2 + 1;
+				graphics.DrawLine(headerlinePen, 0, num2, num, num2);
+				graphics.DrawLine(headerlinePen, num, 0, num, num2);
+				num = pCols[0].Width;
+				num2 = pRows[0].Height + pRows[1].Height;
+				graphics.DrawLine(headerlinePen, 0, num2, num, num2);
+				graphics.DrawLine(headerlinePen, num, 0, num, num2);
+				// A diagonal across column 0 and header rows 0-1 separates the "Klassen" and
+				// "Fächer" labels.
+				graphics.DrawLine(headerlinePen2, 0, 0, num, num2);
+				text1Brush.Color = pCells[0, 0].Text1Color;
+				graphics.DrawString(pCells[0, 0].Text1, pCells[0, 0].Font1, text1Brush, x + pCols[0].XOffsetText, y + pRows[0].YOffsetText, format);
+				y += pRows[0].Height;
+				graphics.DrawString(pCells[1, 0].Text1, pCells[1, 0].Font1, text1Brush, x + pCols[0].XOffsetText, y + pRows[1].YOffsetText, format);
+				graphics.DrawString(pCells[1, 1].Text1, pCells[1, 1].Font1, text1Brush, x + (float)pCols[0].Width + (float)pCols[0].XOffsetText / 2f, y + pRows[1].YOffsetText, format);
+				y += pRows[1].Height;
+				graphics.DrawString(pCells[2, 0].Text1, pCells[2, 0].Font1, text1Brush, x + pCols[0].XOffsetText, y + pRows[2].YOffsetText, format);
+				graphics.DrawString(pCells[2, 1].Text1, pCells[2, 1].Font1, text1Brush, x + (float)pCols[0].Width - (float)pCols[1].XOffsetText, y + pRows[2].YOffsetText, format);
+			}
+		}
+
+		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			Graphics graphics = e.Graphics;
+			Color color = SystemColors.Window;
+			Color color2 = SystemColors.Control;
+			Color color3 = SystemColors.ControlDark;
+			Color color4 = SystemColors.ControlDarkDark;
+			// The brushes are static and shared. Their colours are reset on every paint because
+			// cell drawing changes them.
+			SolidBrush text1Brush = sText1Brush;
+			text1Brush.Color = Color.Black;
+			SolidBrush text2Brush = sText2Brush;
+			text2Brush.Color = Color.Black;
+			SolidBrush backgroundBrush = sBackgroundBrush;
+			backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundCell];
+			StringFormat format = new StringFormat();
+			format.FormatFlags |= StringFormatFlags.NoWrap;
+			Pen headerlinePen = sHeaderlinePen1;
+			Pen contentlinePen = sContentlinePen;
+			if (DesignMode)
+			{
+				return;
+			}
+			try
+			{
+				int i = 0;
+				int num = 1;
+				for (; i < pRows.Count && pRows[i].IsType(UZVContentType.Header); i++)
+				{
+				}
+				int num2 = mAnzHeader;
+				int num3 = 2;
+				int num4 = num2;
+				int num5 = num2;
+				for (int j = num2; j < pRows.Count; j++)
+				{
+					if (pRows[j].YPos + (float)pRows[j].Height < 0f)
+					{
+						num4++;
+					}
+					num5++;
+					if (pRows[j].YPos > (float)Height)
+					{
+						break;
+					}
+				}
+				int num6 = num3;
+				int num7 = num3;
+				for (int k = num3; k < pCols.Count; k++)
+				{
+					if (pCols[k].XPos + (float)pCols[k].Width < 100f)
+					{
+						num6++;
+					}
+					num7++;
+					if (pCols[k].XPos > (float)Width)
+					{
+						break;
+					}
+				}
+				for (; i < pRows.Count; i++)
+				{
+					UZVRow uZVRow = pRows[i];
+					float num8 = uZVRow.Height;
+					graphics.FillRectangle(backgroundBrush, 100, (int)uZVRow.YPos, Width - 100, uZVRow.Height);
+					// The fill above uses the current colour. It is switched only after the last
+					// row of a subject (Folgezeilen 0), so all rows of one subject share a band
+					// and subjects alternate.
+					if (uZVRow.Folgezeilen == 0)
+					{
+						if (num == 1)
+						{
+							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundPlaceholder];
+							num++;
+						}
+						else
+						{
+							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundCell];
+							num--;
+						}
+					}
+				}
+				// Shows the hint text when no content row or column falls in view, as when only
+				// the header rows and fronter columns exist.
+				if (num4 == num5 || num6 == num7)
+				{
+					Font font = new Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+					graphics.DrawString("Zur Zeit ist kein Projekt geöffnet.\n\nUm fortzufahren, legen Sie bitte entweder ein neues Projekt an\noder öffnen Sie ein bereits vorhandenes Projekt.\n\nSie finden die Befehle dazu entweder in der Symbolleiste ganz links oder\nim Menü 'Datei'.", font, text1Brush, pCols[1].XPos + 50f, pRows[1].YPos + 50f);
+				}
+				else
+				{
+					for (int l = num4; l < num5; l++)
+					{
+						for (int m = num6; m < num7; m++)
+						{
+							if (pCells[l, m].IsType(UZVContentType.Hervorhebung))
+							{
+								backgroundBrush.Color = pCells[l, m].BackColor1;
+								graphics.FillRectangle(backgroundBrush, pCols[m].XPos, pRows[l].YPos, pCols[m].Width, pRows[l].Height);
+								// A cell that is both coupled and grouped gets BackColor2 as a
+								// lower-right triangle over BackColor1, so both states show at
+								// once.
+								if ((pCells[l, m].IsType(UZVContentType.Kopplung) && pCells[l, m].IsType(UZVContentType.Gruppierung)) || (pCells[l, m].IsType(UZVContentType.KopplungZiel) && pCells[l, m].IsType(UZVContentType.Gruppierung)))
+								{
+                                    PointF[] points = new PointF[3]
+                                    {
+                                        new PointF(pCols[m].XPos, pRows[l].YPos + pRows[l].Height),
+                                        new PointF(pCols[m].XPos + pCols[m].Width, pRows[l].YPos + pRows[l].Height),
+                                        new PointF(pCols[m].XPos + pCols[m].Width, pRows[l].YPos)
+                                    };
+									backgroundBrush.Color = pCells[l, m].BackColor2;
+									graphics.FillPolygon(backgroundBrush, points);
+								}
+							}
+							text1Brush.Color = pCells[l, m].Text1Color;
+                            RectangleF layoutRectangle = new RectangleF(pCols[m].XPos + pCols[m].XOffsetText, pRows[l].YPos + pRows[l].YOffsetText, pCols[m].Width - pCols[m].XOffsetText, pRows[l].Height - pRows[l].YOffsetText);
+							graphics.DrawString(pCells[l, m].Text1, pCells[l, m].Font1, text1Brush, layoutRectangle, format);
+							if (pCells[l, m].Text2 != "")
+							{
+								text1Brush.Color = pCells[l, m].Text2Color;
+                                SizeF sizeF = graphics.MeasureString(pCells[l, m].Text2, pCells[l, m].Font2);
+                                RectangleF layoutRectangle2 = new RectangleF(pCols[m].XPos + pCols[m].Width - sizeF.Width, pRows[l].YPos + pRows[l].YOffsetText, sizeF.Width, pRows[l].Height - pRows[l].YOffsetText);
+								graphics.DrawString(pCells[l, m].Text2, pCells[l, m].Font2, text1Brush, layoutRectangle2, format);
+							}
+						}
+					}
+					float num9 = pRows[num2].YPos;
+					float num8 = pRows[pRows.Count - 1].YPos + pRows[pRows.Count - 1].Height;
+					for (int n = num6; n < num7; n++)
+					{
+						// A line after each odd column, i.e. after each teacher column, separates
+						// one class from the next.
+						if (n % 2 == 1)
+						{
+							graphics.DrawLine(contentlinePen, pCols[n].XPos + (float)pCols[n].Width, num9, pCols[n].XPos + (float)pCols[n].Width, num8);
+						}
+					}
+				}
+				// Fronter and header backgrounds are painted after the cells. This covers scrolled
+				// content and keeps those areas fixed.
+				i = 0;
+				float num10 = BorderOffset;
+				for (; i < pCols.Count && pCols[i].IsType(UZVContentType.Fronter); i++)
+				{
+					num10 += (float)pCols[i].Width;
+				}
+				graphics.FillRectangle(SystemBrushes.Control, 0, 0, (int)num10, Height);
+				float num11 = num10 + 1f;
+				num10 = 0f;
+				for (; i < pCols.Count && pCols[i].IsType(UZVContentType.Aufklappicon); i++)
+				{
+					num10 += (float)pCols[i].Width;
+				}
+				graphics.FillRectangle(SystemBrushes.Control, (int)num11, 0, (int)num10, Height);
+				i = 0;
+				float num18 = BorderOffset;
+				for (; i < pRows.Count && pRows[i].IsType(UZVContentType.Header); i++)
+				{
+					num18 += (float)pRows[i].Height;
+				}
+				graphics.FillRectangle(SystemBrushes.Control, 0, 0, Width, (int)num18);
+				float num12 = BorderOffset;
+				float num13 = BorderOffset;
+				text1Brush.Color = pCells[0, 0].Text1Color;
+				for (int num14 = 0; num14 < num2; num14++)
+				{
+					for (int num15 = num3; num15 < pCols.Count; num15++)
+					{
+						if (pCells[num14, num15].Bitmap != null)
+						{
+							PointF location = new PointF(pCols[num15].XPos + pCols[num15].XOffsetImg, num12 + pRows[num14].YOffsetImg);
+							graphics.DrawImage(pCells[num14, num15].Bitmap, location);
+							continue;
+						}
+						float width;
+						// In header row 0 the class name sits in the hours column and also gets
+						// the width of the teacher column, so it spans both columns of the class.
+						if (num14 == 0 && num15 % 2 == 0)
+						{
+							width = (float)pCols[num15].Width + (float)pCols[num15 + 1].Width - (float)pCols[num15].XOffsetText;
+						}
+						else
+						{
+							width = (float)pCols[num15].Width - (float)pCols[num15].XOffsetText;
+						}
+						RectangleF layoutRectangle3 = new RectangleF(pCols[num15].XPos + pCols[num15].XOffsetText, num12 + pRows[num14].YOffsetText, width, pRows[num14].Height - pRows[num14].YOffsetText);
+						text1Brush.Color = pCells[num14, num15].Text1Color;
+						graphics.DrawString(pCells[num14, num15].Text1, pCells[num14, num15].Font1, text1Brush, layoutRectangle3, format);
+					}
+					num12 += (float)pRows[num14].Height;
+				}
+				num18 = (float)pRows[num2 - 1].YPos + pRows[num2 - 1].Height;
+				for (int num16 = num3; num16 < pCols.Count; num16++)
+				{
+					if (num16 % 2 == 1)
+					{
+						graphics.DrawLine(headerlinePen, pCols[num16].XPos + (float)pCols[num16].Width, 0f, pCols[num16].XPos + (float)pCols[num16].Width, (float)num18);
+					}
+				}
+				num12 = BorderOffset + pRows[0].Height + pRows[1].Height;
+				graphics.DrawLine(headerlinePen, 0f, num12, (float)pCols[pCols.Count - 1].XPos + (float)pCols[pCols.Count - 1].Width, num12);
+				num12 += (float)pRows[2].Height;
+				graphics.DrawLine(headerlinePen, 0f, num12, (float)pCols[pCols.Count - 1].XPos + (float)pCols[pCols.Count - 1].Width, num12);
+				num10 = BorderOffset + pCols[0].Width + pCols[1].Width;
+				for (int num17 = num2; num17 < pRows.Count; num17++)
+				{
+					text1Brush.Color = pCells[num17, 0].Text1Color;
+					graphics.DrawString(pCells[num17, 0].Text1, pCells[num17, 0].Font1, text1Brush, num13 + pCols[0].XOffsetText, pRows[num17].YPos + pRows[num17].YOffsetText, format);
+					text1Brush.Color = pCells[num17, 1].Text1Color;
+					graphics.DrawString(pCells[num17, 1].Text1, pCells[num17, 1].Font1, text1Brush, num13 + pCols[0].Width + pCols[1].XOffsetText, pRows[num17].YPos + pRows[num17].YOffsetText, format);
+					if (pRows[num17].Folgezeilen == 0)
+					{
+						graphics.DrawLine(headerlinePen, 0f, pRows[num17].YPos + pRows[num17].Height, num10, pRows[num17].YPos + pRows[num17].Height);
+					}
+				}
+				using (Pen pen = new Pen(color, 1f))
+				{
+					using (Pen pen2 = new Pen(color2, 1f))
+					{
+						using (Pen pen3 = new Pen(color3, 3f))
+						{
+							using (Pen pen4 = new Pen(color4, 1f))
+							{
+								if (pBorderStyle == BorderStyle.FixedSingle)
+								{
+									graphics.DrawLine(pen4, 0, 0, Width - 1, 0);
+									graphics.DrawLine(pen4, 0, 0, 0, Height - 1);
+									graphics.DrawLine(pen4, 0, Height - 1, Width - 1, Height - 1);
+									graphics.DrawLine(pen4, Width - 1, 0, Width - 1, Height - 1);
+								}
+								else if (pBorderStyle == BorderStyle.Fixed3D)
+								{
+									graphics.DrawLine(pen3, 0, 0, Width - 1, 0);
+									graphics.DrawLine(pen4, 1, 1, Width - 2, 1);
+									graphics.DrawLine(pen3, 0, 0, 0, Height - 1);
+									graphics.DrawLine(pen4, 1, 1, 1, Height - 2);
+									graphics.DrawLine(pen, 0, Height - 1, Width - 1, Height - 1);
+									graphics.DrawLine(pen2, 1, Height - 2, Width - 2, Height - 2);
+									graphics.DrawLine(pen, Width - 1, 0, Width - 1, Height - 1);
+									graphics.DrawLine(pen2, Width - 2, 1, Width - 2, Height - 2);
+								}
+								graphics.FillRectangle(SystemBrushes.Control, VScrollBar.Left, HScrollBar.Top, VScrollBar.Width, HScrollBar.Height);
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				UZV_Log.Log("Fehler beim Zeichnen der UZV-Tabelle.\nFehlermeldung:");
+				UZV_Log.Log(ex.GetType().ToString());
+				UZV_Log.Log(ex.Message);
+				UZV_Log.Log(ex.StackTrace);
+				if (ex.InnerException != null)
+				{
+					UZV_Log.Log(ex.InnerException.GetType().ToString());
+					UZV_Log.Log(ex.InnerException.Message);
+					UZV_Log.Log(ex.InnerException.StackTrace);
+				}
+			}
+			// Runs after the try block so the open editor follows its cell after scrolling or
+			// resizing, even when drawing failed.
+			showEditCell(SelectedColumn, SelectedRow);
+			UpdateScrollbars();
+		}
+
+		private void Cntrl_UZVTable_SizeChanged(object sender, System.EventArgs e)
+		{
+			UpdateScrollbars();
+			Refresh();
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			// If the open editor fails validation, the click is ignored and the selection stays on
+			// the cell being edited.
+			if (!endEdit(mSelectedColumn, mSelectedRow))
+			{
+				return;
+			}
+			mSelectedRow = GetRowFromPos(e.Y);
+			mSelectedColumn = GetColumnFromPos(e.X);
+			if (mSelectedRow == -1 || mSelectedColumn == -1)
+			{
+				return;
+			}
+			// A left-click on an icon shows its pressed image, the index after the current one.
+			// The column itself is toggled on MouseUp.
+			if (e.Button == MouseButtons.Left && pCells[mSelectedRow, mSelectedColumn].IsType(UZVContentType.Aufklappicon))
+			{
+				if (pCols[mSelectedColumn + 1].Klappzustand == eKlappzustand.Open)
+				{
+					pCells[mSelectedRow, mSelectedColumn].Bitmap = new Bitmap(ColumnIconsList.Images[1]);
+				}
+				else
+				{
+					pCells[mSelectedRow, mSelectedColumn].Bitmap = new Bitmap(ColumnIconsList.Images[3]);
+				}
+				Refresh();
+			}
+			if (!pRows[mSelectedRow].IsType(UZVContentType.Header))
+			{
+				// Clicks on the subject and open-hours columns start no editor.
+				if (mSelectedColumn < mAnzFronter)
+				{
+					return;
+				}
+				if (e.Button == MouseButtons.Left)
+				{
+					beginEdit(mSelectedColumn, mSelectedRow);
+					showEditCell(mSelectedColumn, mSelectedRow);
+					focusEditCell();
+				}
+			}
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (mSelectedRow != -1 && mSelectedColumn != -1 && e.Button == MouseButtons.Left && pCells[mSelectedRow, mSelectedColumn].IsType(UZVContentType.Aufklappicon))
+			{
+				UpdateColWidth(mSelectedColumn, 0, refresh: true);
+			}
+		}
+
+		private void Cntrl_UZVTable_MouseEnter(object sender, System.EventArgs e)
+		{
+			// Taking focus on mouse enter makes wheel messages reach this control.
+			Focus();
+		}
+
+		private void Cntrl_UZVTable_MouseWheel(object sender, MouseEventArgs e)
+		{
+			if (VScrollBar.Enabled)
+			{
+				// One wheel notch is a Delta of 120, so with 3 scroll lines it moves 3 units (60
+				// px). Value is kept between Minimum and Maximum-LargeChange, since setting it
+				// outside Minimum..Maximum throws.
+				int num = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
+				num = VScrollBar.Value - num;
+				if (num > VScrollBar.Maximum - VScrollBar.LargeChange)
+				{
+					VScrollBar.Value = VScrollBar.Maximum - VScrollBar.LargeChange;
+				}
+				else if (num < VScrollBar.Minimum)
+				{
+					VScrollBar.Value = VScrollBar.Minimum;
+				}
+				else
+				{
+					VScrollBar.Value = num;
+				}
+				AktualisierePos("y");
+				Refresh();
+			}
+		}
+
+		private void VScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
+		{
+			AktualisierePos("y");
+			Refresh();
+		}
+
+		private void HScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
+		{
+			AktualisierePos("x");
+			Refresh();
+		}
+
+		private int GetRowFromPos(int pos)
+		{
+			int result = -1;
+			int count = pRows.Count;
+			if (pRows == null || count == 0)
+			{
+				return result;
+			}
+			for (int i = 0; i < count; i++)
+			{
+				// Returns the last row starting at or before pos. A pos above row 0 or past the
+				// end of the last row gives -1.
+				if ((float)pos < pRows[i].YPos)
+				{
+					return i - 1;
+				}
+			}
+			if ((float)pos < pRows[count - 1].YPos + (float)pRows[count - 1].Height)
+			{
+				return count - 1;
+			}
+			return -1;
+		}
+
+		private int GetColumnFromPos(int pos)
+		{
+			int result = -1;
+			int count = pCols.Count;
+			if (pCols == null || count == 0)
+			{
+				return result;
+			}
+			for (int i = 0; i < count; i++)
+			{
+				if ((float)pos < pCols[i].XPos)
+				{
+					return i - 1;
+				}
+			}
+			if ((float)pos < pCols[count - 1].XPos + (float)pCols[count - 1].Width)
+			{
+				return count - 1;
+			}
+			return -1;
+		}
+
+		private void UpdateScrollbars()
+		{
+			if (Height <= 0 || Width <= 0)
+			{
+				return;
+			}
+			// Scrollbars are 16 px thick and placed inside the border.
+			VScrollBar.Height = Height - 2 * pBorderOffset - 16;
+			VScrollBar.Top = pBorderOffset;
+			VScrollBar.Left = Width - pBorderOffset - 16;
+			HScrollBar.Width = Width - 2 * pBorderOffset - 16;
+			HScrollBar.Top = Height - pBorderOffset - 16;
+			HScrollBar.Left = pBorderOffset;
+			// Scroll units are 20 px vertically and 50 px horizontally. LargeChange is one visible
+			// page in those units, e.g. BoxHeight 400 gives 20.
+			VScrollBar.LargeChange = BoxHeight / 20;
+			if (TableHeight > (float)BoxHeight)
+			{
+				VScrollBar.Maximum = Convert.ToInt32(TableHeight / 20f);
+				VScrollBar.Enabled = true;
+			}
+			else
+			{
+				// When everything fits, Value is reset so that AktualisierePos puts the first row
+				// back at the top.
+				VScrollBar.Enabled = false;
+				VScrollBar.Value = VScrollBar.Minimum;
+			}
+			HScrollBar.LargeChange = BoxWidth / 50;
+			if (TableWidth > (float)BoxWidth)
+			{
+				HScrollBar.Maximum = Convert.ToInt32(TableWidth / 50f);
+				HScrollBar.Enabled = true;
+				return;
+			}
+			HScrollBar.Enabled = false;
+			HScrollBar.Value = HScrollBar.Minimum;
+		}
+
+		private void AktualisierePos(string modus)
+		{
+			if (modus == "x" || modus == "x+y")
+			{
+				// Scroll units are turned back into pixels in proportion. With TableWidth 1000 and
+				// Maximum 20, Value 4 shifts the columns 4*1000/20 = 200 px to the left.
+				// TableWidth here is still the one from the previous pass and is recomputed below.
+				float num = BorderOffset - (float)HScrollBar.Value * TableWidth / (float)HScrollBar.Maximum;
+				float num2 = num;
+				foreach (UZVCol pCol in pCols)
+				{
+					pCol.SetPos(num);
+					num += (float)pCol.Width;
+				}
+				TableWidth = Convert.ToInt32(num - num2);
+			}
+			if (!(modus == "y" || modus == "x+y"))
+			{
+				return;
+			}
+			// Same for rows. TableHeight 1000 gives Maximum 50 in UpdateScrollbars, so one unit
+			// moves the rows 20 px.
+			float num3 = BorderOffset - (float)VScrollBar.Value * TableHeight / (float)VScrollBar.Maximum;
+			float num4 = num3;
+			foreach (UZVRow pRow in pRows)
+			{
+				pRow.SetPos(num3);
+				num3 += (float)pRow.Height;
+			}
+			TableHeight = Convert.ToInt32(num3 - num4);
+		}
+
+		private UZVCell[,] InitialisiereTabelle(List<UZVRow> rows, List<UZVCol> cols, UZVCell[,] cells)
+		{
+			int count = rows.Count;
+			int count2 = cols.Count;
+            cells = new UZVCell[count, count2];
+			for (int i = 0; i < count; i++)
+			{
+				for (int j = 0; j < count2; j++)
+				{
+					UZVCell uZVCell = new UZVCell();
+					cells[i, j] = uZVCell;
+				}
+			}
+			return cells;
+		}
+
+		private void UpdateColWidth(int colindex, int aktion, bool refresh)
+		{
+			// Does nothing when no column follows colindex.
+			if (colindex + 1 >= pCols.Count)
+			{
+				return;
+			}
+			UZVCol uZVCol = pCols[colindex + 1];
+			// aktion 0 toggles, 1 closes and 2 opens the teacher column to the right of the icon
+			// column; a closed column is 15 px wide. The icon sits in header row 2 of the hours
+			// column.
+			if ((uZVCol.Width == TeacherCellWidth && aktion == 0) || aktion == 1)
+			{
+				pCells[2, colindex].Bitmap = new Bitmap(ColumnIconsList.Images[2]);
+				uZVCol.Width = 15;
+				uZVCol.Klappzustand = eKlappzustand.Closed;
+			}
+			else if ((uZVCol.Width != TeacherCellWidth && aktion == 0) || aktion == 2)
+			{
+				pCells[2, colindex].Bitmap = new Bitmap(ColumnIconsList.Images[0]);
+				uZVCol.Width = TeacherCellWidth;
+				uZVCol.Klappzustand = eKlappzustand.Open;
+			}
+			AktualisierePos("x");
+			if (refresh)
+			{
+				Refresh();
+			}
+		}
+
+		public void UpdateGrid(eRenewTyp renew)
+		{
+			float[] array = new float[mAnzHeader];
+			RenewHeaderFronter(renew);
+			// Without a school year only header and fronter are built, so OnPaint shows the hint
+			// text.
+			if (mAktSchuljahr == null)
+			{
+				pCells = InitialisiereTabelle(pRows, pCols, pCells);
+				pCells[0, 0].Text1 = "      Klassen";
+				pCells[1, 0].Text1 = "Fächer";
+				pCells[1, 1].Text1 = "Offene";
+				pCells[2, 1].Text1 = "Stunden";
+				AktualisierePos("x+y");
+				mSelectedRow = -1;
+				mSelectedColumn = -1;
+				return;
+			}
+			string text = "";
+			UZVCell uZVCell;
+			KlassenListe klassenliste = mAktSchuljahr.Klassenliste;
+			FaecherListe faecherliste = mAktSchuljahr.Faecherliste;
+			StundenlistenListe stundenlistenliste = mAktSchuljahr.Stundenlistenliste;
+			Stundenliste stundenliste;
+			FachStundenListe fachStundenListe;
+			UZVListe uZVListe = mAktSchuljahr.UZVliste;
+			if (renew == eRenewTyp.Rows || renew == eRenewTyp.Both)
+			{
+				RenewContentRows(faecherliste);
+			}
+			if (renew == eRenewTyp.Columns || renew == eRenewTyp.Both)
+			{
+				RenewContentCols(klassenliste);
+			}
+			// Selection indexes beyond the rebuilt table are dropped.
+			if (mSelectedRow >= pRows.Count)
+			{
+				mSelectedRow = -1;
+			}
+			if (mSelectedColumn >= pCols.Count)
+			{
+				mSelectedColumn = -1;
+			}
+			int count = pRows.Count;
+			int count2 = pCols.Count;
+            pCells = new UZVCell[count, count2];
+            UZV uZV;
+			for (int j = 0; j < count; j++)
+			{
+				for (int k = 0; k < count2; k++)
+				{
+					uZVCell = new UZVCell();
+					pCells[j, k] = uZVCell;
+				}
+			}
+			pCells[0, 0].Text1 = "      Klassen";
+			pCells[1, 0].Text1 = "Fächer";
+			pCells[1, 1].Text1 = "Offene";
+			pCells[2, 1].Text1 = "Stunden";
+			for (int l = 0; l < klassenliste.Count; l++)
+			{
+				// Header text is "Name  (Lehrer / KoLehrer)", with "---" for a missing teacher.
+				text = klassenliste.GetKlasse(l).Name + "  (";
+				text = ((klassenliste.GetKlasse(l).Lehrer != null) ? (text + klassenliste.GetKlasse(l).Lehrer.Kuerzel + " / ") : (text + "--- / "));
+				text = ((klassenliste.GetKlasse(l).KoLehrer == null) ? (text + "---)") : (text + klassenliste.GetKlasse(l).KoLehrer.Kuerzel + ")"));
+				pCells[0, 2 + 2 * l].Text1 = text;
+				pCells[1, 2 + 2 * l].Text1 = "Zeit";
+				pCells[1, 3 + 2 * l].Text1 = "Lehrkräfte";
+				pCells[2, 2 + 2 * l].Bitmap = new Bitmap(ColumnIconsList.Images[0]);
+				pCells[2, 2 + 2 * l].SetType(UZVContentType.Aufklappicon);
+			}
+			if (faecherliste != null)
+			{
+				int num = mAnzHeader;
+				// Subject names go into the first row of each subject block. Each subject takes at
+				// least one row, matching the rows RenewContentRows created.
+				foreach (Fach item in faecherliste)
+				{
+					if (mAktSchuljahr.Stundenlistenliste != null)
+					{
+						pCells[num, 0].Text1 = item.Kuerzel;
+						int anzahlLehrer = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(item.Kuerzel);
+						if (anzahlLehrer == 0)
+						{
+							anzahlLehrer = 1;
+						}
+						num += anzahlLehrer;
+					}
+				}
+				array = new float[pRows.Count];
+			}
+			for (int m = 0; m < klassenliste.Count; m++)
+			{
+				double num2 = 0.0;
+				stundenliste = stundenlistenliste.GetListe(klassenliste.GetKlasse(m).Stundenliste);
+				text = klassenliste.GetKlasse(m).Name;
+				if (stundenliste != null)
+				{
+					int num3 = mAnzHeader;
+					fachStundenListe = stundenliste.Fachstunden;
+					for (int n = 0; n < fachStundenListe.Count; n++)
+					{
+						uZV = uZVListe.GetUZV(text + fachStundenListe.GetFachStunden(n).Fachname);
+						pCells[num3, m * 2 + 2].Fach = fachStundenListe.GetFachStunden(n).Fachname;
+						pCells[num3, m * 2 + 2].Klasse = text;
+						float num4 = fachStundenListe.GetFachStunden(n).Stunden + uZV.StundenKorrektur;
+						// A zero total without a correction shows "--" and is not typed as
+						// Stundenzahl, so EditControl offers no editor for it.
+						if (num4 == 0f && uZV.StundenKorrektur == 0f)
+						{
+							pCells[num3, m * 2 + 2].Text1 = "--";
+						}
+						else
+						{
+							pCells[num3, m * 2 + 2].Text1 = num4.ToString();
+							pCells[num3, m * 2 + 2].SetType(UZVContentType.Stundenzahl);
+							if (uZV.StundenKorrektur != 0f)
+							{
+								pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ChangedHourContentText];
+								pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
+							}
+						}
+						pCells[num3, m * 2 + 2].Fach = fachStundenListe.GetFachStunden(n).Fachname;
+						if (uZV != null)
+						{
+							// A subject spans Folgezeilen+1 rows starting here. Each pass fills
+							// one teacher slot and moves num3 down one row, while the hours cell
+							// is filled only in the first row.
+							int num5 = pRows[num3].Folgezeilen + 1;
+							for (int num6 = 0; num6 < num5; num6++)
+							{
+								pCells[num3, m * 2 + 3].Fach = fachStundenListe.GetFachStunden(n).Fachname;
+								pCells[num3, m * 2 + 3].Klasse = text;
+								// With zero hours, any assigned teacher is shown as "---".
+								if (num4 == 0f && uZV.GetLehrer(num6) != "")
+								{
+									pCells[num3, m * 2 + 3].Text1 = "---";
+								}
+								else
+								{
+									// A non-empty Kopplung marks this UZV as linked to another.
+									// Both its hours and teacher cells are highlighted, and the
+									// teacher text points to the link.
+									if (uZV.Kopplung != "")
+									{
+										if (uZV.GetLehrer(num6) != "")
+										{
+											pCells[num3, m * 2 + 3].Text1 = "<--- " + uZV.Kopplung;
+										}
+										pCells[num3, m * 2 + 3].SetType(UZVContentType.Kopplung);
+										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
+										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellText];
+										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
+										pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
+										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+										pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellText];
+										pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
+									}
+									else
+									{
+										pCells[num3, m * 2 + 3].Text1 = uZV.GetLehrer(num6);
+										if (pCells[num3, m * 2 + 3].Text1 != "")
+										{
+											pCells[num3, m * 2 + 3].SetType(UZVContentType.Lehrer);
+										}
+										// The UZV is the target of another UZV's link, so both
+										// cells get the link colour without the arrow text.
+										if (mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uZV.Id))
+										{
+											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+											pCells[num3, m * 2 + 3].SetType(UZVContentType.KopplungZiel);
+											pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
+											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+											pCells[num3, m * 2 + 2].SetType(UZVContentType.KopplungZiel);
+											pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
+										}
+									}
+									if (uZV.Gruppierung > 0)
+									{
+										if (uZV.GetLehrer(num6) != "")
+										{
+											pCells[num3, m * 2 + 3].Text2 = mAktSchuljahr.Fachgruppenliste[uZV.Gruppierung].Name;
+										}
+										pCells[num3, m * 2 + 3].SetType(UZVContentType.Gruppierung);
+										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
+										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
+										pCells[num3, m * 2 + 3].Text2Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellText];
+										pCells[num3, m * 2 + 3].Font2 = UZVCell.FontBold;
+										pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
+										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
+									}
+									// For linked and grouped cells, the link colour becomes
+									// BackColor1 and the group colour BackColor2, which OnPaint
+									// draws as a triangle.
+									if (uZV.Kopplung != "" || mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uZV.Id))
+									{
+										if (uZV.Gruppierung > 0)
+										{
+											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+											pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
+											pCells[num3, m * 2 + 2].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
+										}
+									}
+									// Cells still showing "?" count as open hours. They add to the
+									// class total (header row 2, teacher column) and to the
+									// subject row total (fronter column 1).
+									if (pCells[num3, m * 2 + 3].Text1 == "?")
+									{
+										num2 += num4;
+										array[num3] += num4;
+									}
+									Lehrer lehrer = mAktSchuljahr.Lehrerliste.GetLehrer(uZV.GetLehrer(num6), isPersonalNr: true);
+									// A teacher who does not teach this subject takes precedence
+									// over the "?" highlight.
+									if (lehrer != null && !lehrer.UnterrichtetFach(fachStundenListe.GetFachStunden(n).Fachname))
+									{
+										pCells[num3, m * 2 + 3].SetType(UZVContentType.Fachfremd);
+										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.SubjectForeignTeacherText];
+										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
+									}
+									else if (bQuestionMarkRed && pCells[num3, m * 2 + 3].Text1 == "?")
+									{
+										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
+										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
+										pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
+										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacherText];
+										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
+									}
+								}
+								num3++;
+							}
+						}
+					}
+				}
+				pCells[2, m * 2 + 3].Text1 = num2.ToString("0.00");
+				if (num2 == 0.0)
+				{
+					pCells[2, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.NoHourText];
+					pCells[2, m * 2 + 3].Font1 = UZVCell.FontBold;
+				}
+			}
+			for (int num7 = mAnzHeader; num7 < array.Length; num7++)
+			{
+				pCells[num7, 1].Text1 = array[num7].ToString("0.00");
+				if (array[num7] == 0f)
+				{
+					pCells[num7, 1].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.NoHourText];
+					pCells[num7, 1].Font1 = UZVCell.FontBold;
+				}
+			}
+			AktualisierePos("x+y");
+		}
+
+		private void RenewHeaderFronter(eRenewTyp renew)
+		{
+			if (renew == eRenewTyp.Rows || renew == eRenewTyp.Both)
+			{
+				// Builds three header rows and two fronter columns. Painting and UpdateGrid read
+				// rows 0..2 and columns 0..1 directly by index.
+				mAnzHeader = 3;
+				pRows.Clear();
+				for (int i = 0; i < mAnzHeader; i++)
+				{
+					UZVRow uZVRow = new UZVRow();
+					uZVRow.Height = 20;
+					uZVRow.Type.Set(0, value: true);
+					pRows.Add(uZVRow);
+				}
+			}
+			if (renew != eRenewTyp.Columns && renew != eRenewTyp.Both)
+			{
+				return;
+			}
+			mAnzFronter = 2;
+			pCols.Clear();
+			UZVCol uZVCol = new UZVCol();
+			uZVCol.Type.Set(1, value: true);
+			uZVCol.Width = 70;
+			pCols.Add(uZVCol);
+			uZVCol = new UZVCol();
+			uZVCol.Type.Set(2, value: true);
+			uZVCol.Width = 40;
+			pCols.Add(uZVCol);
+		}
+
+		private void RenewContentRows(FaecherListe fliste)
+		{
+			if (fliste == null)
+			{
+				return;
+			}
+			foreach (Fach item in fliste)
+			{
+				// Without any hour list, each subject gets a single row.
+				if (mAktSchuljahr.Stundenlistenliste != null && mAktSchuljahr.Stundenlistenliste.Count > 0)
+				{
+					int num = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(item.Kuerzel) - 1;
+					if (num < 0)
+					{
+						num = 0;
+					}
+					// Rows are created with Folgezeilen from N-1 down to 0. The first row of a
+					// subject is 20 px high, and the continuation rows are 18 px with text 2 px
+					// lower.
+					for (int num2 = num; num2 >= 0; num2--)
+					{
+						UZVRow item2 = new UZVRow();
+						if (num2 == num)
+						{
+							item2.Height = 20;
+						}
+						else
+						{
+							item2.Height = 18;
+							item2.YOffsetText = 2f;
+						}
+						item2.Folgezeilen = num2;
+						item2.Klappzustand = eKlappzustand.Open;
+						pRows.Add(item2);
+					}
+					continue;
+				}
+				UZVRow item3 = new UZVRow();
+				item3.Height = 20;
+				pRows.Add(item3);
+			}
+		}
+
+		private void RenewContentCols(KlassenListe klliste)
+		{
+			if (klliste == null)
+			{
+				return;
+			}
+			foreach (object item3 in klliste)
+			{
+				_ = (Klasse)item3;
+				UZVCol item = new UZVCol();
+				// Each class adds a 30 px hours column and a teacher column of TeacherCellWidth.
+				// Class l thus owns columns 2+2l and 3+2l, which UpdateGrid and the Open/Close
+				// buttons rely on.
+				item.Width = 30;
+				item.Type.Set(3, value: true);
+				item.Type.Set(6, value: true);
+				pCols.Add(item);
+				item = new UZVCol();
+				item.Width = mTeacherCellWidth;
+				item.Type.Set(3, value: true);
+				item.Type.Set(4, value: true);
+				pCols.Add(item);
+			}
+		}
+
+		public void MarkiereZellen(int row, int col)
+		{
+			if (row >= 0 && row < pRows.Count && col >= 0 && col < pCols.Count)
+			{
+				string zellentext = pCells[row, col].Text1;
+				MarkiereZellen(zellentext);
+			}
+		}
+
+		public void MarkiereZellen(string zellentext)
+		{
+			// Rebuilding the cells first clears earlier highlights, so only matches of this text
+			// stay marked.
+			UpdateGrid(eRenewTyp.None);
+			for (int i = 2; i < pRows.Count; i++)
+			{
+				for (int j = 2; j < pCols.Count; j++)
+				{
+					if (pCells[i, j].Text1 == zellentext)
+					{
+						pCells[i, j].SetType(UZVContentType.Hervorhebung);
+						pCells[i, j].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
+						pCells[i, j].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
+						pCells[i, j].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacherText];
+						pCells[i, j].Font1 = UZVCell.FontBold;
+					}
+				}
+			}
+			Refresh();
+		}
+
+		public bool CloseEditCell()
+		{
+			return endEdit(SelectedColumn, SelectedRow);
+		}
+
+		private Control EditControl(int selColumn, int selRow)
+		{
+			Control result = null;
+			if (selColumn < 0 || selRow < 0)
+			{
+				result = null;
+			}
+			else if (selColumn > pCols.Count || selRow > pRows.Count)
+			{
+				result = null;
+			}
+			else if (mAktSchuljahr.IstAbgeschlossen)
+			{
+				result = null;
+			}
+			else if (pCells[selRow, selColumn].IsType(UZVContentType.Lehrer))
+			{
+				result = CmbBox_EditBox;
+			}
+			else if (pCells[selRow, selColumn].IsType(UZVContentType.Stundenzahl))
+			{
+				result = TxtBox_EditBox;
+			}
+			return result;
+		}
+
+		protected void showEditCell(int selColumn, int selRow)
+		{
+			if (IsEdited && mEditControl != null)
+			{
+				int posx = Convert.ToInt32(pCols[selColumn].XPos);
+				int posy = Convert.ToInt32(pRows[selRow].YPos);
+				int width = Convert.ToInt32(pCols[selColumn].Width);
+				int height = Convert.ToInt32(pRows[selRow].Height);
+				placeEditCell(posx, posy, width, height);
+			}
+		}
+
+		protected void moveEditCell(MoveDirection dir)
+		{
+			if (!endEdit(mSelectedColumn, mSelectedRow))
+			{
+				return;
+			}
+			int num = mSelectedColumn;
+			int num2 = mSelectedRow;
+			// Steps in the given direction until a cell accepts an editor, with Left and Right
+			// wrapping into the previous or next row. At the table edge it returns with the editor
+			// already closed and the selection unchanged.
+			while (true)
+			{
+				switch (dir)
+				{
+					case MoveDirection.Left:
+						if (num - 1 >= 0)
+						{
+							num--;
+							break;
+						}
+						if (!(num2 - 1 >= 0))
+						{
+							return;
+						}
+						num = pCols.Count - 1;
+						num2--;
+						break;
+					case MoveDirection.Right:
+						if (num + 1 < pCols.Count)
+						{
+							num++;
+							break;
+						}
+						if (!(num2 + 1 < pRows.Count))
+						{
+							return;
+						}
+						num = 0;
+						num2++;
+						break;
+					case MoveDirection.Up:
+						if (!(num2 - 1 >= 0))
+						{
+							return;
+						}
+						num2--;
+						break;
+					case MoveDirection.Down:
+						if (!(num2 + 1 < pRows.Count))
+						{
+							return;
+						}
+						num2++;
+						break;
+				}
+				if (beginEdit(num, num2))
+				{
+					break;
+				}
+			}
+			mSelectedColumn = num;
+			mSelectedRow = num2;
+			showEditCell(mSelectedColumn, mSelectedRow);
+			if (mSelectedRow < VScrollBar.Value)
+			{
+				VScrollBar.Value = mSelectedRow;
+			}
+			focusEditCell();
+			Refresh();
+		}
+
+		private bool beginEdit(int column, int row)
+		{
+			Control control = EditControl(column, row);
+			mEditControl = control;
+			if (control == null)
+			{
+				return false;
+			}
+			// The editor type decides the content: the hours text box gets the cell text, and the
+			// combo box gets the teacher list.
+			if (control.GetType() == typeof(TextBox))
+			{
+				TxtBox_EditBox.Text = pCells[row, column].Text1;
+			}
+			else
+			{
+				// "?" always comes first, then the teachers of this subject, then three fixed
+				// lines that OnEditBoxValidating treats as "?".
+				CmbBox_EditBox.Items.Clear();
+				CmbBox_EditBox.Items.Add("?");
+				string fach = pCells[row, column].Fach;
+				foreach (Lehrer item in mAktSchuljahr.Lehrerliste)
+				{
+					if (item.UnterrichtetFach(fach))
+					{
+						CmbBox_EditBox.Items.Add(item.Kuerzel);
+					}
+				}
+				CmbBox_EditBox.Items.Add("--------------------------------");
+				CmbBox_EditBox.Items.Add("Fachfremde Lehrer");
+				CmbBox_EditBox.Items.Add("von Hand eingeben.");
+				CmbBox_EditBox.Text = pCells[row, column].Text1;
+			}
+			IsEdited = true;
+			return true;
+		}
+
+		private bool endEdit(int column, int row)
+		{
+			if (!IsEdited)
+			{
+				return true;
+			}
+			if (column > -1 && row > -1)
+			{
+				if (TxtBox_EditBox.Visible)
+				{
+					string content = TxtBox_EditBox.Text;
+					SelneLin.Validating.PassFloat(ref content);
+					// An emptied field counts as 0 hours.
+					if (content == "")
+					{
+						content = "0";
+					}
+					pCells[row, column].Text1 = content;
+					// Class and subject are read from the teacher cell to the right.
+					Klasse klasse = mAktSchuljahr.Klassenliste.GetKlasse(pCells[row, column + 1].Klasse, false);
+					string kuerzel = mAktSchuljahr.Faecherliste.GetFach(pCells[row, column + 1].Fach, true).Kuerzel;
+					UZV uZV = mAktSchuljahr.UZVliste.GetUZV(klasse.Name + kuerzel);
+					float stunden = mAktSchuljahr.Stundenlistenliste.GetListe(klasse.Stundenliste).Fachstunden.GetFachStunden(kuerzel).Stunden;
+					float num = System.Convert.ToSingle(content);
+					float stundenKorrektur = uZV.StundenKorrektur;
+					// Only the difference to the planned hours is stored. Planned 4 and entered 5
+					// give a correction of 1, and the cell later shows 4+1 = 5.
+					float num2 = num - stunden;
+					// Raises CellContentValidated only when the correction actually changes.
+					if (stundenKorrektur != num2)
+					{
+						// Copies taken before and after the change let event handlers see the old
+						// and the new state.
+						UZV obj = uZV.DeepCopy();
+						mAktSchuljahr.SetUZVStundenKorrektur(uZV, num2);
+                        UZV uZVNew = uZV.DeepCopy();
+						CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(obj, uZVNew));
+					}
+				}
+				if (CmbBox_EditBox.Visible)
+				{
+					// A failed validation keeps the editor open and focused. The false result
+					// tells callers not to move the selection.
+					if (CmbBox_EditBox.ValidateListOptions())
+					{
+						CmbBox_EditBox.Focus();
+						return false;
+					}
+					if (OnEditBoxValidating())
+					{
+						CmbBox_EditBox.Focus();
+						return false;
+					}
+					pCells[row, column].Text1 = CmbBox_EditBox.Text.Trim();
+					mLastEditBoxStr = "";
+					Klasse klasse2 = mAktSchuljahr.Klassenliste.GetKlasse(pCells[row, column].Klasse, false);
+					string kuerzel2 = mAktSchuljahr.Faecherliste.GetFach(pCells[row, column].Fach, true).Kuerzel;
+					UZV uZV2 = mAktSchuljahr.UZVliste.GetUZV(klasse2.Name + kuerzel2);
+					// Maps this row to a teacher slot of the UZV. A subject with 3 teachers has
+					// rows with Folgezeilen 2, 1 and 0, which give slots 3-2-1 = 0, then 1, then
+					// 2.
+					int num3 = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(kuerzel2) - pRows[row].Folgezeilen - 1;
+					string lehrer = uZV2.GetLehrer(num3);
+					string text = pCells[row, column].Text1;
+					// An unchanged teacher closes the editor without raising CellContentValidated.
+					if (text == lehrer)
+					{
+						CmbBox_EditBox.Visible = false;
+						IsEdited = false;
+						return true;
+					}
+					UZV obj2 = uZV2.DeepCopy();
+					mAktSchuljahr.SetUZVLehrer(uZV2, text, num3);
+                    UZV uZVNew2 = uZV2.DeepCopy();
+					CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(obj2, uZVNew2));
+				}
+			}
+			mEditControl.Visible = false;
+			mEditControl = null;
+			IsEdited = false;
+			return true;
+		}
+
+		private void focusEditCell()
+		{
+			if (mEditControl != null)
+			{
+				mEditControl.Focus();
+			}
+		}
+
+		private void placeEditCell(int posx, int posy, int width, int height)
+		{
+			int num = BorderOffset;
+			int num2 = BorderOffset;
+			for (int i = 0; i < pCols.Count && pCols[i].IsType(UZVContentType.Fronter); i++)
+			{
+				num += Convert.ToInt32(pCols[i].Width);
+			}
+			for (int j = 0; j < pRows.Count && pRows[j].IsType(UZVContentType.Header); j++)
+			{
+				num2 += Convert.ToInt32(pRows[j].Height);
+			}
+			// An editor whose cell has scrolled under the fixed header or fronter is hidden but
+			// stays open, and reappears when scrolled back.
+			if (posx < num || posy < num2)
+			{
+				mEditControl.Visible = false;
+			}
+			else
+			{
+				mEditControl.Visible = true;
+			}
+			mEditControl.Location = new Point(posx, posy);
+			mEditControl.Size = new Size(width, height);
+		}
+
+		private void SeperateKeys(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			Keys keyData = e.KeyData;
+			if (keyData != Keys.Tab)
+			{
+				if (keyData == (Keys.Shift | Keys.Tab))
+				{
+					moveEditCell(MoveDirection.Left);
+				}
+				else if (keyData == Keys.Up)
+				{
+					moveEditCell(MoveDirection.Up);
+					e.Handled = true;
+				}
+				else if (keyData == Keys.Down)
+				{
+					moveEditCell(MoveDirection.Down);
+					e.Handled = true;
+				}
+			}
+			else
+			{
+				moveEditCell(MoveDirection.Right);
+			}
+		}
+
+		private void CmbBox_EditBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			// While the list is dropped down, arrow keys stay with the list instead of moving the
+			// editor.
+			if (!CmbBox_EditBox.DroppedDown)
+			{
+				SeperateKeys(sender, e);
+			}
+		}
+
+		private void CmbBox_EditBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			// Tab is already handled in KeyDown as navigation. Swallowing the character keeps it
+			// out of the text.
+			if (e.KeyChar == '\t')
+			{
+				e.Handled = true;
+			}
+		}
+
+		private bool OnEditBoxValidating()
+		{
+			CancelEventArgs e = new CancelEventArgs(cancel: false);
+
+			string text = CmbBox_EditBox.Text;
+			// beginEdit adds a separator and two hint lines after the teachers. Picking any of the
+			// last three items therefore counts as no teacher, "?".
+			if (CmbBox_EditBox.SelectedIndex >= CmbBox_EditBox.Items.Count - 3)
+			{
+				text = "?";
+			}
+			if (text == "")
+			{
+				text = "?";
+			}
+			if (text != "---" && text != "?")
+			{
+				if (mAktSchuljahr.Lehrerliste.GetLehrer(text, false) == null)
+				{
+					// An unknown teacher is rejected once with a message. Entering the same text
+					// again right after is accepted as "?", so the editor never stays blocked.
+					if (mLastEditBoxStr != text)
+					{
+						mLastEditBoxStr = text;
+						MessageBox.Show("Die von Ihnen eingegebene Lehrkraft konnte in der Lehrerliste nicht gefunden werden\n.Bitte korrigieren Sie die Eingabe", "Unzulässige Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						e.Cancel = true;
+						return e.Cancel;
+					}
+					text = "?";
+					mLastEditBoxStr = "";
+				}
+				else
+				{
+					// A known teacher is stored by Kuerzel, however it was typed.
+					text = mAktSchuljahr.Lehrerliste.GetLehrer(text, false).Kuerzel;
+				}
+			}
+			CmbBox_EditBox.Text = text;
+			e.Cancel = CmbBox_EditBox.ValidateListOptions();
+			if (e.Cancel)
+			{
+				CmbBox_EditBox.Visible = true;
+				return e.Cancel;
+			}
+			// After the built-in checks, subscribers can still cancel the entry through
+			// CellContentValidating.
+			if (CellContentValidating != null)
+			{
+				CellContentValidating(CmbBox_EditBox, e);
+			}
+			if (e.Cancel)
+			{
+				CmbBox_EditBox.Visible = true;
+			}
+			return e.Cancel;
+		}
+
+		private void TxtBox_EditBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+            SeperateKeys(sender, e);
+		}
+
+		private void TxtBox_EditBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			// Same as for the combo box: the Tab character is dropped because KeyDown already
+			// moved the editor.
+			if (e.KeyChar == '\t')
+			{
+				e.Handled = true;
+			}
+		}
+
+		/// <summary>
+		/// The pressed image is the next one in ColumnIconsList, and MouseUp restores it.
+		/// </summary>
+		private void But_CloseAll_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			But_CloseAll.ImageIndex++;
+		}
+
+		private void But_CloseAll_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			But_CloseAll.ImageIndex--;
+		}
+
+		private void But_CloseAll_Click(object sender, System.EventArgs e)
+		{
+			// Columns 2, 4, ... are the hours columns carrying the icons. UpdateColWidth acts on
+			// the teacher column after each of them.
+			for (int i = 2; i < pCols.Count; i += 2)
+			{
+				UpdateColWidth(i, 1, refresh: false);
+			}
+			Refresh();
+		}
+
+		private void But_OpenAll_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			But_OpenAll.ImageIndex++;
+		}
+
+		private void But_OpenAll_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			But_OpenAll.ImageIndex--;
+		}
+
+		private void But_OpenAll_Click(object sender, System.EventArgs e)
+		{
+			for (int i = 2; i < pCols.Count; i += 2)
+			{
+				UpdateColWidth(i, 2, refresh: false);
+			}
+			Refresh();
+		}
+	}
+
+}
