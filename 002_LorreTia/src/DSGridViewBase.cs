@@ -1534,13 +1534,13 @@ namespace LorreTia
          }
       }
 
-      private void Txt_EditBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+      protected void Txt_EditBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
       {
          // Check for some special keys which we need.
          SeperateKeys(sender, e);
       }
 
-      private void Txt_EditBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+      protected void Txt_EditBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
       {
          // Character 9 is Tab. Marking it handled keeps it out of the edit box text; the move to
          // the next cell comes from KeyDown.

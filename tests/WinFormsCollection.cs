@@ -1,0 +1,4 @@
+using Xunit;
+
+[CollectionDefinition("WinForms", DisableParallelization = true)]
+public class WinFormsCollection {}
