@@ -88,7 +88,7 @@ namespace InstFA
 			{
 				string DSPath=
 					Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+
-					@"\DralaRex\Unterrichtsverteilung 5.0\";
+					@"\EasyTime\Unterrichtsverteilung 5.0\";
 
 				// DS_Uzv.lic, Lizenzdatei
 				SecuredObject so1 = new SecuredObject(DSPath+"\\DS_Uzv.lic",SecuredObjectType.SE_FILE_OBJECT);
