@@ -10,6 +10,7 @@ using System.Collections.Specialized;
 using System.IO;
 using DorleTix;
 using FennoTec;
+using DataIO = FennoTec.DataIO;
 
 
 /// <summary>

@@ -7,7 +7,6 @@ using System.IO;
 
 using FennoTec;
 using LorreTia;
-using UnterrichtsverteilungDatenLib;
 
 namespace DraraVio
 {

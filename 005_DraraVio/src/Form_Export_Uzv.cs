@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using FennoTec;
 using DorleTix;
+using DataIO = FennoTec.DataIO;
 
 namespace DraraVio
 {

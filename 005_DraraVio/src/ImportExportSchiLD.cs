@@ -313,7 +313,7 @@ namespace DraraVio
 
 			// Special hours are summed with += and -=, so replace mode zeroes them first. Without
 			// this, a repeated import would double the values.
-			if (insertmodus == Aktionen.Import_Ersetzen)
+			if (insertmodus == Aktionen.Import_Ersetzen && daten.Count > 0)
 			{
 				foreach (Lehrer DummyLehrer in sj.Lehrerliste)
 				{

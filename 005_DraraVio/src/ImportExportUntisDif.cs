@@ -1245,7 +1245,7 @@ namespace DraraVio
                         // used here.
                         zeilentext = ImportExport.CreateEmptyLine(feldtrennzeichen, 21);
                     }
-                    items = ImportExport.Split(zeilentext, feldtrennzeichen);
+                    items = ImportExport.Split(zeilentext, item.ImpExStrings.ContainsKey("Untis-DIF") ? ',' : feldtrennzeichen);
                     // The "schildplan" target writes the export codes instead of the internal
                     // codes.
                     if (identifier == "schildplan")
@@ -1299,7 +1299,7 @@ namespace DraraVio
                     stundengesamt = stundengesamt.Replace(",", ".");
                     stundenvergeben = item.StundenVergeben.ToString("0.00");
                     stundenvergeben = stundenvergeben.Replace(",", ".");
-                    items = ImportExport.Split(zeilentext, feldtrennzeichen);
+                    items = ImportExport.Split(zeilentext, item.ImpExStrings.ContainsKey("Untis-DIF") ? ',' : feldtrennzeichen);
                     if (identifier == "schildplan")
                     {
                         items[0] = "\"" + item.KuerzelExport + "\"";
@@ -1387,7 +1387,7 @@ namespace DraraVio
                     {
                         zeilentext = ImportExport.CreateEmptyLine(feldtrennzeichen, 31);
                     }
-                    items = ImportExport.Split(zeilentext, feldtrennzeichen);
+                    items = ImportExport.Split(zeilentext, item.ImpExStrings.ContainsKey("Untis-DIF") ? ',' : feldtrennzeichen);
                     items[0] = "\"" + item.Name + "\"";
                     if (item.Beschreibung != "")
                     {
@@ -1587,6 +1587,7 @@ namespace DraraVio
                             for (i = zeile, akt2 = items; i < (daten.Count - 1) && (items[0] == akt2[0] && items[6] == akt2[6]); i++, akt2 = ImportExport.Split(daten[i], feldtrennzeichen))
                             {
                             }
+                            if (items[0] == akt2[0] && items[6] == akt2[6]) i++;
 
                             uzv = sj.UZVliste.GetUZV(akt.Kopplung + akt.Fach);
                             teilungmitlehrertausch = true;

@@ -555,7 +555,7 @@ namespace DraraVio
 								aktschulnr = tuzv.Kopplung + tuzv.Fach;
 								if (ht.ContainsKey(aktschulnr))
 								{
-									ReplaceKoppelString(uzvliste, aktschulnr, koppelstr);
+									ReplaceKoppelString(uzvliste, (string) ht[aktschulnr], koppelstr);
 								}
 								else
 								{

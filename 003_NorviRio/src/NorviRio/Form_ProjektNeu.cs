@@ -641,9 +641,9 @@ namespace NorviRio
 			if(CmbBox_Bundesland.Text =="Bayern")
 			{
 				this.Lbl_Schultyp_Bayern.Visible = true;
-				Hashtable ht = pVorlagen.GetVorlage("Bayern").Schultypen;
-				// Hashtable key order is unspecified, so the list order can vary. The saved type
-				// is found by string, not by position.
+				SortedList ht = pVorlagen.GetVorlage("Bayern").Schultypen;
+				// The keys come in sorted order. The saved type is found by string, not by
+				// position.
 				foreach (string s in ht.Keys ) 
 				{
 					CmbBox_Schultyp_Bayern.Items.Add(s);
