@@ -88,7 +88,12 @@ namespace FennoTec
             StundenzahlNeg_Text = 36,
 
             LehrerHervorh_BG = 37,
-            LehrerHervorh_Text = 38
+            LehrerHervorh_Text = 38,
+
+            Print_gUVNormal = 41,
+            Print_gUVFachfremd = 42,
+            Print_gUVKopplung = 43,
+            Print_gUVTittel = 44
         }
 
 
@@ -771,6 +776,10 @@ namespace FennoTec
             ProgColorsStd.Add(ProgColorTypes.StundenzahlNeg_Text, System.Drawing.Color.Red);
             ProgColorsStd.Add(ProgColorTypes.LehrerHervorh_BG, System.Drawing.Color.Red);
             ProgColorsStd.Add(ProgColorTypes.LehrerHervorh_Text, System.Drawing.Color.White);
+            ProgColorsStd.Add(ProgColorTypes.Print_gUVNormal, System.Drawing.Color.Black);
+            ProgColorsStd.Add(ProgColorTypes.Print_gUVFachfremd, System.Drawing.Color.DarkOrange);
+            ProgColorsStd.Add(ProgColorTypes.Print_gUVKopplung, System.Drawing.Color.Purple);
+            ProgColorsStd.Add(ProgColorTypes.Print_gUVTittel, System.Drawing.Color.Purple);
             #endregion ProgColorsStd
             #region ProgColorsUsr
             // Starts as a copy of the standard colours. It must contain every ProgColorTypes
@@ -804,6 +813,10 @@ namespace FennoTec
             ProgColorsUsr.Add(ProgColorTypes.StundenzahlNeg_Text, System.Drawing.Color.Red);
             ProgColorsUsr.Add(ProgColorTypes.LehrerHervorh_BG, System.Drawing.Color.Red);
             ProgColorsUsr.Add(ProgColorTypes.LehrerHervorh_Text, System.Drawing.Color.White);
+            ProgColorsUsr.Add(ProgColorTypes.Print_gUVNormal, System.Drawing.Color.Black);
+            ProgColorsUsr.Add(ProgColorTypes.Print_gUVFachfremd, System.Drawing.Color.DarkOrange);
+            ProgColorsUsr.Add(ProgColorTypes.Print_gUVKopplung, System.Drawing.Color.Purple);
+            ProgColorsUsr.Add(ProgColorTypes.Print_gUVTittel, System.Drawing.Color.Purple);
             #endregion ProgColorsUsr
         }
         #endregion static members

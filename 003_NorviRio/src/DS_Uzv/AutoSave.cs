@@ -3,10 +3,9 @@ using System.IO;
 using FennoTec;
 using DorleTix;
 
-using DgLibX = FennoTec.DgProcsX;
 
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Beinhaltet alle Daten für die automatische Sicherung des Projektes
@@ -52,7 +51,7 @@ namespace DS_Uzv
 			// overwrites the same fixed file.
 			if (!Directory.Exists(configPath))
 				return;
-			DataIO.SaveFileBin(configPath + autoSaveFilename, pSchuldaten, pSchuljahre,
+			DorleTix.DataIO.SaveFileBin(configPath + autoSaveFilename, pSchuldaten, pSchuljahre,
 				pSchuljahre.GetAktuellesSchuljahr());
 		}
 		#endregion

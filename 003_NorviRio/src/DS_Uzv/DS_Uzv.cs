@@ -3,22 +3,12 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using LorreTia;
-using SelneLin.Apps.DgSchoolInfo;
 using FennoTec;
 using DorleTix;
 using DraraVio;
 using SelneLin;
-using SelneLin.SysManagement;
-using SelneLin.Login;
-using SelneLin.DataClassification;
-using SelneLin.DateTimeFunctions;
-using SelneLin.ExceptionHandling;
-using SelneLin.ExcelExport;
-using SelneLin.TextManipulation;
-using SelneLin.FileSupport;
-using SelneLin.DataManipulation;
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	#region Speziale Datenfelder
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using FennoTec;
 using SelneLin;
 
-namespace DS_Uzv
+namespace NorviRio
 
 {
 	/// <summary>

@@ -10,7 +10,7 @@ using FennoTec;
 using DorleTix;
 using LorreTia;
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Übersicht über die Unterrichtszeiten der einzelnen Fächer.

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LorreTia;
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Summary description for Form_FaecherLeaveMsg.

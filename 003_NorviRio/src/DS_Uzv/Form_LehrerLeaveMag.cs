@@ -1,4 +1,4 @@
-namespace DS_Uzv 
+namespace NorviRio 
 {
 	/// <summary>
 	/// Base dialog supplies the buttons and labels; this class only repositions and relabels them.

@@ -11,7 +11,7 @@ using FennoTec;
 using DorleTix;
 
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Gesamtdarstellung einer UZV-Datei im Hauptfenster.
@@ -995,6 +995,8 @@ namespace DS_Uzv
       // ImageList_Toolbar
       // 
       this.ImageList_Toolbar.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ImageList_Toolbar.ImageStream")));
+      // Die Ressource hat keinen ImageStream: zehn leere Bilder für die Indizes 0-9.
+      this.ImageList_Toolbar.Images.AddStrip(new System.Drawing.Bitmap(160, 16));
       this.ImageList_Toolbar.TransparentColor = System.Drawing.Color.Transparent;
       this.ImageList_Toolbar.Images.SetKeyName(0, "");
       this.ImageList_Toolbar.Images.SetKeyName(1, "");

@@ -7,7 +7,7 @@ using SelneLin;
 using LorreTia;
 
 
-namespace DS_Uzv
+namespace NorviRio
 {
     /// <summary>
     /// Zusammenfassung für Form_Main.

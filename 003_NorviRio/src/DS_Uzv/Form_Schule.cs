@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using FennoTec;
 using DorleTix;
 
-namespace DS_Uzv {
+namespace NorviRio {
 	/// <summary>
 	/// Zusammenfassung für Form_Schule.
 	/// </summary>

@@ -6,7 +6,7 @@ using System.Resources;
 using LorreTia;
 using FennoTec;
  
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Confirmation notice shown before a new school year is created. The result comes from the

@@ -6,7 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using FennoTec;
 
-namespace DS_Uzv {
+namespace NorviRio {
 	/// <summary>
 	/// Zusammenfassung für Form_StartMessages.
 	/// </summary>

@@ -7,12 +7,12 @@ using System.Windows.Forms;
 using LorreTia;
 using DorleTix;
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Stundeninfo anzeigen.
 	/// </summary>
-	public class Form_StundenInfo : DS_Uzv.Form_BerichtsBasis
+	public class Form_StundenInfo : NorviRio.Form_BerichtsBasis
 	{	/// <summary>
 		/// Required designer variable.
 		/// </summary>

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-namespace DS_Uzv {
+namespace NorviRio {
     partial class Form_StundenKorrekturInfo {
         /// <summary>
         /// Erforderliche Designervariable.
@@ -53,7 +53,7 @@ namespace DS_Uzv {
             // 
             // Berichtstyp
             // 
-            this.Berichtstyp = DS_Uzv.BerichtsTypen.UzvStundenKorrekturen;
+            this.Berichtstyp = NorviRio.BerichtsTypen.UzvStundenKorrekturen;
             // 
             // Form_StundenKorrekturInfo
             // 

@@ -15,7 +15,7 @@ using DorleTix;
 using DraraVio;
 
 
-namespace DS_Uzv {
+namespace NorviRio {
     public partial class Form_StundenKorrekturInfo : Form_BerichtsBasis {
 
         private static string sHeadline = "\x00DCbersicht über die Stundenkorrekturen";

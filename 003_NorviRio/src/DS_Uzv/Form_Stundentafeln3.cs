@@ -7,7 +7,7 @@ using DorleTix;
 using DraraVio;
 using FennoTec;
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Dialog that edits the list of curriculum tables and, for the selected table, the hours,

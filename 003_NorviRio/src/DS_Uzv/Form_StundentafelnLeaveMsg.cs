@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using LorreTia;
 
 
-namespace DS_Uzv
+namespace NorviRio
 	{
 	/// <summary>
 	/// Reuses the base leave dialog's buttons and labels; only repositions and retexts them, so

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 
-namespace DS_Uzv
+namespace NorviRio
 
 {
 	/// <summary>

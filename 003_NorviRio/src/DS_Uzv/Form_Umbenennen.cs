@@ -8,11 +8,9 @@ using FennoTec;
 using DorleTix;
 using DraraVio;
 
-using DgLibX = FennoTec.DgProcsX;
-using StringTab = DraraVio.StringDefsUI;
 
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// Zusammenfassung für Form_Umbenennen.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace DS_Uzv
+namespace NorviRio
 {
   /// <summary>
   /// Fenster für das Anlegen eines neuen Schultyps

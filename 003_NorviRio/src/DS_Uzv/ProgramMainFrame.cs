@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using DorleTix;
 using FennoTec;
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// With the ApplicationContext you can have applications with more than one window
@@ -283,7 +283,7 @@ namespace DS_Uzv
 				{
 					name = System.IO.Path.Combine(FennoTec.UZV_Environment.GetPresetPath(), fileInfo.Name);
 					DorleTix.Vorlage v = new Vorlage();
-					v = DataIO.LoadPresetFileBin(name, errorInformation);
+					v = DorleTix.DataIO.LoadPresetFileBin(name, errorInformation);
 					if (v != null)
 					{
 						int i;
@@ -319,7 +319,7 @@ namespace DS_Uzv
 						// GetVorlage("Bayern") depends on a binary preset with that name having
 						// been loaded above; any exception here is reported as a level 2 message,
 						// and loading goes on.
-						vl.GetVorlage("Bayern").Schultypen = DataIO.LoadPresetFileXml(UZV_Environment.GetPresetPath() + fileInfo.Name, "Bayern");
+						vl.GetVorlage("Bayern").Schultypen = DorleTix.DataIO.LoadPresetFileXml(UZV_Environment.GetPresetPath() + fileInfo.Name, "Bayern");
 					}
 				}
 				catch (Exception exception)

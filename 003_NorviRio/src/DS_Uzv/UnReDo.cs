@@ -5,10 +5,9 @@ using System.Collections.Generic;
 using FennoTec;
 using DorleTix;
 
-using DgLibX = FennoTec.DgProcsX;
 
 
-namespace DS_Uzv
+namespace NorviRio
 {
 	/// <summary>
 	/// History of project states with the newest at index 0. Index counts how many steps back the

@@ -42,7 +42,7 @@ namespace NorviRio
 
 		private static SolidBrush sText2Brush = new SolidBrush(Color.Black);
 
-		private static SolidBrush sBackgroundBrush = new SolidBrush(UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundCell]);
+		private static SolidBrush sBackgroundBrush = new SolidBrush(UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StdZelle_1_BG]);
 
 		private BorderStyle pBorderStyle;
 
@@ -429,6 +429,8 @@ namespace NorviRio
 			But_OpenAll.MouseDown += new System.Windows.Forms.MouseEventHandler(But_OpenAll_MouseDown);
 			But_OpenAll.MouseUp += new System.Windows.Forms.MouseEventHandler(But_OpenAll_MouseUp);
 			ColumnIconsList.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("ColumnIconsList.ImageStream");
+			// Die Ressource hat keinen ImageStream: vier leere Bilder für die Indizes 0-3.
+			ColumnIconsList.Images.AddStrip(new System.Drawing.Bitmap(64, 16));
 			ColumnIconsList.TransparentColor = System.Drawing.Color.Transparent;
 			ColumnIconsList.Images.SetKeyName(0, "");
 			ColumnIconsList.Images.SetKeyName(1, "");
@@ -537,7 +539,7 @@ namespace NorviRio
 			SolidBrush text2Brush = sText2Brush;
 			text2Brush.Color = Color.Black;
 			SolidBrush backgroundBrush = sBackgroundBrush;
-			backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundCell];
+			backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StdZelle_1_BG];
 			StringFormat format = new StringFormat();
 			format.FormatFlags |= StringFormatFlags.NoWrap;
 			Pen headerlinePen = sHeaderlinePen1;
@@ -595,12 +597,12 @@ namespace NorviRio
 					{
 						if (num == 1)
 						{
-							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundPlaceholder];
+							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StdZelle_2_BG];
 							num++;
 						}
 						else
 						{
-							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.BackgroundCell];
+							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StdZelle_1_BG];
 							num--;
 						}
 					}
@@ -1174,7 +1176,7 @@ namespace NorviRio
 							pCells[num3, m * 2 + 2].SetType(UZVContentType.Stundenzahl);
 							if (uZV.StundenKorrektur != 0f)
 							{
-								pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ChangedHourContentText];
+								pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenKorrektur_Text];
 								pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
 							}
 						}
@@ -1207,12 +1209,12 @@ namespace NorviRio
 										}
 										pCells[num3, m * 2 + 3].SetType(UZVContentType.Kopplung);
 										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
-										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellText];
+										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_Text];
 										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
 										pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
-										pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellText];
+										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+										pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_Text];
 										pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
 									}
 									else
@@ -1226,10 +1228,10 @@ namespace NorviRio
 										// cells get the link colour without the arrow text.
 										if (mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uZV.Id))
 										{
-											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
 											pCells[num3, m * 2 + 3].SetType(UZVContentType.KopplungZiel);
 											pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
+											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
 											pCells[num3, m * 2 + 2].SetType(UZVContentType.KopplungZiel);
 											pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
 										}
@@ -1242,11 +1244,11 @@ namespace NorviRio
 										}
 										pCells[num3, m * 2 + 3].SetType(UZVContentType.Gruppierung);
 										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
-										pCells[num3, m * 2 + 3].Text2Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellText];
+										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
+										pCells[num3, m * 2 + 3].Text2Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_Text];
 										pCells[num3, m * 2 + 3].Font2 = UZVCell.FontBold;
 										pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
+										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
 									}
 									// For linked and grouped cells, the link colour becomes
 									// BackColor1 and the group colour BackColor2, which OnPaint
@@ -1255,10 +1257,10 @@ namespace NorviRio
 									{
 										if (uZV.Gruppierung > 0)
 										{
-											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
-											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.CoupledCellBackground];
-											pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
-											pCells[num3, m * 2 + 2].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.GroupedCellBackground];
+											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+											pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
+											pCells[num3, m * 2 + 2].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
 										}
 									}
 									// Cells still showing "?" count as open hours. They add to the
@@ -1275,15 +1277,15 @@ namespace NorviRio
 									if (lehrer != null && !lehrer.UnterrichtetFach(fachStundenListe.GetFachStunden(n).Fachname))
 									{
 										pCells[num3, m * 2 + 3].SetType(UZVContentType.Fachfremd);
-										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.SubjectForeignTeacherText];
+										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Fachfremd_Text];
 										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
 									}
 									else if (bQuestionMarkRed && pCells[num3, m * 2 + 3].Text1 == "?")
 									{
 										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
-										pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
-										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacherText];
+										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_BG];
+										pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_BG];
+										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_Text];
 										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
 									}
 								}
@@ -1295,7 +1297,7 @@ namespace NorviRio
 				pCells[2, m * 2 + 3].Text1 = num2.ToString("0.00");
 				if (num2 == 0.0)
 				{
-					pCells[2, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.NoHourText];
+					pCells[2, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
 					pCells[2, m * 2 + 3].Font1 = UZVCell.FontBold;
 				}
 			}
@@ -1304,7 +1306,7 @@ namespace NorviRio
 				pCells[num7, 1].Text1 = array[num7].ToString("0.00");
 				if (array[num7] == 0f)
 				{
-					pCells[num7, 1].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.NoHourText];
+					pCells[num7, 1].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
 					pCells[num7, 1].Font1 = UZVCell.FontBold;
 				}
 			}
@@ -1432,9 +1434,9 @@ namespace NorviRio
 					if (pCells[i, j].Text1 == zellentext)
 					{
 						pCells[i, j].SetType(UZVContentType.Hervorhebung);
-						pCells[i, j].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
-						pCells[i, j].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacher];
-						pCells[i, j].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.HighlightTeacherText];
+						pCells[i, j].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.LehrerHervorh_BG];
+						pCells[i, j].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.LehrerHervorh_BG];
+						pCells[i, j].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.LehrerHervorh_Text];
 						pCells[i, j].Font1 = UZVCell.FontBold;
 					}
 				}

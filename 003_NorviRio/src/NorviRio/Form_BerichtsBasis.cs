@@ -363,7 +363,7 @@ namespace NorviRio
             // Null means this report type cannot be saved, so no file is written.
             if (strData != null)
             {
-                DataIO.SaveFileText(saveFileDialog1.FileName, strData, true);
+                FennoTec.DataIO.SaveFileText(saveFileDialog1.FileName, strData, true);
             }
         }
 

@@ -113,7 +113,7 @@ namespace NorviRio
       bSetFocusToKuerzel = false;
       // While the entry hint is shown, the detail checkbox stays disabled until the hint is
       // closed.
-      if (UZV_Environment.GetNachrichtenAnzeige("TeacherEnterMsg") != UZV_Environment.Anzeige.AnzNein)
+      if (UZV_Environment.GetNachrichtenAnzeige("TeacherEnterMsg") != UZV_Environment.Anzeige.Nein)
       {
         pnlWarning.Visible = true;
         ChkBox_Ausfuehrlich.Enabled = false;
@@ -121,7 +121,7 @@ namespace NorviRio
       }
       else
       {
-        if (UZV_Environment.GetNachrichtenAnzeige("TeacherDialogComplete") != UZV_Environment.Anzeige.AnzNein)
+        if (UZV_Environment.GetNachrichtenAnzeige("TeacherDialogComplete") != UZV_Environment.Anzeige.Nein)
         {
           pnlWarning.Visible = false;
           bAusfuehrlich = true;
@@ -832,7 +832,7 @@ namespace NorviRio
       UZV_Environment.SetNachrichtenAnzeige("TeacherEnterMsg", ChkBox_SB_HinweisAnzeigen.Checked);
       pnlWarning.Visible = false;
       ChkBox_Ausfuehrlich.Enabled = true;
-      if (UZV_Environment.GetNachrichtenAnzeige("TeacherDialogComplete") != UZV_Environment.Anzeige.AnzNein)
+      if (UZV_Environment.GetNachrichtenAnzeige("TeacherDialogComplete") != UZV_Environment.Anzeige.Nein)
       {
         bAusfuehrlich = true;
       }

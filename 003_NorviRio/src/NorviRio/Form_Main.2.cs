@@ -378,8 +378,8 @@ namespace NorviRio
 
 						// Only the two licensing choices let the program start. Any other choice
 						// leaves bReturn false.
-						if(form_A2.DXC_Aktivierungsart == Aktivierungsarten.LizenziereVorhanden ||
-							form_A2.DXC_Aktivierungsart == Aktivierungsarten.LizenziereNeuerCode)
+						if(form_A2.DXC_Aktivierungsart == Aktivierungsarten.AktOnline ||
+							form_A2.DXC_Aktivierungsart == Aktivierungsarten.AktLokal)
 						{
 							bReturn = true;
 							UZV_Environment.Demo = false;
@@ -441,7 +441,7 @@ namespace NorviRio
 				EnableMainMenu();
 				LoadDataFile(fileName);
 			} 
-			else if (UZV_Environment.GetNachrichtenAnzeige("MainWindowEntry") != UZV_Environment.Anzeige.Unterdruecken)
+			else if (UZV_Environment.GetNachrichtenAnzeige("MainWindowEntry") != UZV_Environment.Anzeige.Nein)
 			{
 				this.Panel_Startbildschirm.Visible = true;
 			} 
@@ -724,7 +724,7 @@ namespace NorviRio
 				this.Cursor = Cursors.WaitCursor;
 				// The loaded list replaces alstSchuljahre. pSchuldaten is passed in to be filled
 				// from the file.
-				alstSchuljahre = (SchuljahrListe) DataIO.LoadFileBin(filename,pSchuldaten,alstSchuljahre);
+				alstSchuljahre = (SchuljahrListe) DorleTix.DataIO.LoadFileBin(filename,pSchuldaten,alstSchuljahre);
 
 				// Older files have no stored dates, so the file system's creation and write times
 				// fill them in.
@@ -749,7 +749,7 @@ namespace NorviRio
 				SchuljahrAkt = alstSchuljahre.GetAktuellesSchuljahr();
 				this.Cursor = Cursors.Default;
 
-				if (DataIO.bKLassenVerworfen) 
+				if (DorleTix.DataIO.bKLassenVerworfen) 
 				{
 					string message;
 
@@ -853,7 +853,7 @@ namespace NorviRio
 			// Clears the demo-truncation mark before writing, so the saved file no longer triggers
 			// the overwrite warning.
 			alstSchuljahre.DateiInfo.Warnung_Demo = "";
-			bool bSaveOk = DataIO.SaveFileBin(filename,this.pSchuldaten,this.alstSchuljahre,this.SchuljahrAkt);
+			bool bSaveOk = DorleTix.DataIO.SaveFileBin(filename,this.pSchuldaten,this.alstSchuljahre,this.SchuljahrAkt);
 			if (bSaveOk) 
 			{
 				// These run only on success. A failed save leaves bChanged set and the recent-file

@@ -32,8 +32,8 @@ namespace NorviRio
       frmImpEx.DXC_Schule = this.pSchuldaten;
       frmImpEx.ShowDialog();
 
-      if(frmImpEx.DXC_Aktion == Aktionen.ImportierenAlsRasteranlage ||
-        frmImpEx.DXC_Aktion == Aktionen.ImportierenAlsGitternetzAnlage)
+      if(frmImpEx.DXC_Aktion == Aktionen.Import_Ersetzen ||
+        frmImpEx.DXC_Aktion == Aktionen.Import_Ergaenzen)
       {
         if (this.SchuljahrAkt != null)
         {
@@ -56,7 +56,7 @@ namespace NorviRio
           SchuljahrAkt.Lehrerliste.aktualisiereStundenzahl(SchuljahrAkt.UZVliste);
           SchuljahrAkt.Stundenlistenliste.aktualisiereFachstunden(SchuljahrAkt.Faecherliste);
           SchuljahrAkt.Kopplungsuzvliste.AkualisiereKopplungsUZV(SchuljahrAkt.UZVliste);
-          if (frmImpEx.DXC_Aktion == Aktionen.ImportierenAlsRasteranlage)
+          if (frmImpEx.DXC_Aktion == Aktionen.Import_Ersetzen)
           {
             this.alstSchuljahre.DateiInfo.Warnung_Demo = "";
           }    
@@ -177,7 +177,7 @@ namespace NorviRio
     /// </summary>
     private void OpenNewSchoolyearDialog()
     {
-      if (UZV_Environment.GetNachrichtenAnzeige("NewSchoolyearEnterMsg") != UZV_Environment.Anzeige.iMeldungenUnterdruecken)
+      if (UZV_Environment.GetNachrichtenAnzeige("NewSchoolyearEnterMsg") != UZV_Environment.Anzeige.Nein)
       {
         Form_SchuljahrNeuEnterMsg msgdlg = new Form_SchuljahrNeuEnterMsg();
 
@@ -211,7 +211,7 @@ namespace NorviRio
 
       Form_PeriodeNeu frm_PerNeu;
 
-      if (UZV_Environment.GetNachrichtenAnzeige("NewSchoolyearEnterMsg") != UZV_Environment.Anzeige.iMeldungenUnterdruecken)
+      if (UZV_Environment.GetNachrichtenAnzeige("NewSchoolyearEnterMsg") != UZV_Environment.Anzeige.Nein)
       {
         msgdlg = new Form_PeriodeNeuEnterMsg();
 
@@ -306,7 +306,7 @@ namespace NorviRio
         string lMsg = "Fehler beim Kopieren einer Unterrichtsperiode." +
           "\nBeim Kopieren der Unterrichtsperiode Ist ein Fehler aufgetreten. Die neue Unterrichtsperiode konnte daher nicht angelegt werden.";
 
-        Messages.ShowAndLogMsg(UZV_Environment.GetErrorMsgCaption(eErrormsgcaption.KopierenUnterrichtsperiode), lMsg,
+        Messages.ShowAndLogMsg(UZV_Environment.GetErrorMsgCaption(3), lMsg,
           UZV_Environment.ErrorMsgLogHint, ex, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
       this.Cursor = Cursors.Default;

@@ -41,8 +41,8 @@ namespace NorviRio
 				// only the user colours are stored.
 				UZV_Environment.ProgColorsUsr = fF.DXC_ColorsUsr;
 				
-				GridV1_Lehrer.TextColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.TeacherNegativeRemains];
-				GridV1_Lehrer.TextColor3 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.TeacherZeroRemains];
+				GridV1_Lehrer.TextColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
+				GridV1_Lehrer.TextColor3 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNeg_Text];
 				
 				#endregion
 				
@@ -174,7 +174,7 @@ namespace NorviRio
 		{
 			Form_Deaktivierung fD = new Form_Deaktivierung();
 			fD.DXC_LicObj = LicObj;
-			fD.DXC_Aktivierungsart = Aktivierungsarten.Standard;
+			fD.DXC_Aktivierungsart = Aktivierungsarten.Keine;
 			fD.ShowDialog();
 		}
 		

@@ -302,7 +302,7 @@ namespace NorviRio
 				// The message includes the exception text and the stack trace, and uses OK with a
 				// warning icon. Startup then continues, so the window opens even after an error
 				// here.
-				Messages.ShowAndLogMsg(UZV_Environment.GetErrorMsgCaption(ErrorMsgType.Misc),
+				Messages.ShowAndLogMsg(UZV_Environment.GetErrorMsgCaption(2),
 					sMsg, UZV_Environment.ErrorMsgLogHint, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}		
@@ -577,34 +577,34 @@ namespace NorviRio
 		/// </summary>
 		private void MItem_ExtrasMeldungen_Click(object sender, System.EventArgs e)
 		{
-			// Each message key is mapped to a checkbox. Any display mode other than Keine counts
+			// Each message key is mapped to a checkbox. Any display mode other than Nein counts
 			// as shown (true), so the finer modes collapse into a single on/off value in this
 			// dialog.
 			Form_MeldungenAnzeigeEdit dlgMeldung = new Form_MeldungenAnzeigeEdit();
 
 			// Each key string here must match the one used in the matching SetNachrichtenAnzeige
 			// call below, or the setting would be read from one entry and written to another.
-			if (UZV_Environment.GetNachrichtenAnzeige("MainWindowEntry") != UZV_Environment.Anzeige.Keine)
+			if (UZV_Environment.GetNachrichtenAnzeige("MainWindowEntry") != UZV_Environment.Anzeige.Nein)
 				dlgMeldung.DXC_MainWindowEntry = true;
 			else dlgMeldung.DXC_MainWindowEntry = false;
 
-			if (UZV_Environment.GetNachrichtenAnzeige("TimeTableDlgMsg1") != UZV_Environment.Anzeige.Keine)
+			if (UZV_Environment.GetNachrichtenAnzeige("TimeTableDlgMsg1") != UZV_Environment.Anzeige.Nein)
 				dlgMeldung.DXC_TimeTableDlgMsg1 = true;
 			else dlgMeldung.DXC_TimeTableDlgMsg1 = false;
 
-			if (UZV_Environment.GetNachrichtenAnzeige("NewSchoolyearEnterMsg") != UZV_Environment.Anzeige.Keine)
+			if (UZV_Environment.GetNachrichtenAnzeige("NewSchoolyearEnterMsg") != UZV_Environment.Anzeige.Nein)
 				dlgMeldung.DXC_NewSchoolyearEnterMsg = true;
 			else dlgMeldung.DXC_NewSchoolyearEnterMsg = false;
 
-			if (UZV_Environment.GetNachrichtenAnzeige("LessonsEnterMsg") != UZV_Environment.Anzeige.Keine)
+			if (UZV_Environment.GetNachrichtenAnzeige("LessonsEnterMsg") != UZV_Environment.Anzeige.Nein)
 				dlgMeldung.DXC_LessonsEnterMsg = true;
 			else dlgMeldung.DXC_LessonsEnterMsg = false;
 
-			if (UZV_Environment.GetNachrichtenAnzeige("TeacherEnterMsg") != UZV_Environment.Anzeige.Keine)
+			if (UZV_Environment.GetNachrichtenAnzeige("TeacherEnterMsg") != UZV_Environment.Anzeige.Nein)
 				dlgMeldung.DXC_TeacherEnterMsg = true;
 			else dlgMeldung.DXC_TeacherEnterMsg = false;
 
-			if (UZV_Environment.GetNachrichtenAnzeige("ClassEnterMsg") != UZV_Environment.Anzeige.Keine)
+			if (UZV_Environment.GetNachrichtenAnzeige("ClassEnterMsg") != UZV_Environment.Anzeige.Nein)
 				dlgMeldung.DXC_ClassEnterMsg = true;
 			else dlgMeldung.DXC_ClassEnterMsg = false;
 

@@ -119,7 +119,7 @@ namespace NorviRio
 			// 
 			// Berichtstyp
 			// 
-			this.Berichtstyp = FennoTec.BerichtsTypen.Stundentafel;
+			this.Berichtstyp = BerichtsTypen.Stundentafel;
 			// 
 			// Form_StundentafelInfo
 			// 

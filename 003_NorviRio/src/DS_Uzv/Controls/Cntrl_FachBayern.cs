@@ -6,13 +6,11 @@ using System.Media;
 
 using DorleTix;
 
-using DgStaatsProperties;
-using DgTextAppend;
 
 
-namespace DS_Uzv.Controls
+namespace NorviRio.Controls
 {
-	public class Cntrl_FachBayern : DS_Uzv.Controls.Cntrl_FachStandard
+	public class Cntrl_FachBayern : NorviRio.Controls.Cntrl_FachStandard
 	{
 		private System.Windows.Forms.TextBox Txt_KuerzelStat;
 		private System.Windows.Forms.Label Lbl_KuerzelStat;

@@ -1,4 +1,4 @@
-namespace DS_Uzv.Controls
+namespace NorviRio.Controls
 {
 	using System;
 	using System.Drawing;

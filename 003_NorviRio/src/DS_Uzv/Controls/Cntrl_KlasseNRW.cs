@@ -6,11 +6,10 @@ using System.Media;
 
 using DorleTix;
 
-using DgTextAppend;
 
-namespace DS_Uzv.Controls
+namespace NorviRio.Controls
 {
-	public class Cntrl_KlasseNRW : DS_Uzv.Controls.Cntrl_KlasseStandard
+	public class Cntrl_KlasseNRW : NorviRio.Controls.Cntrl_KlasseStandard
 	{
 		private System.Windows.Forms.TextBox Txt_KuerzelStat;
 		private System.Windows.Forms.Label Lbl_KuerzelStat;

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 
 using DorleTix;
 
-using DgLibX = FennoTec.DgProcsX;
-using StringTab = DraraVio.StringDefsUI;
 
 
-namespace DS_Uzv.Controls
+namespace NorviRio.Controls
 {
 	/// <summary>
 	/// Base control for class details. Derived controls override UpdateInfo to show the selected

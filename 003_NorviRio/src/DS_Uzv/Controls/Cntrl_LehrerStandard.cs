@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorleTix;
 
-namespace DS_Uzv.Controls
+namespace NorviRio.Controls
 {
  /// <summary>
  /// Editing panel that writes each field into SelectedLehrer when it validates.
