@@ -241,12 +241,12 @@ namespace NorviRio
         /// </summary>
         void LadeKonfiguration(List<StartErrorInformation> errorInformation)
         {
-            // Konfiguraions-File laden
-            FennoTec.UZV_Environment.ReadConfigFile(errorInformation);
-
-            // Registry Informationen lesen
+            // Registry Informationen lesen (zuerst: sie setzt den Vorlagenordner der allgemeinen Konfiguration)
             FennoTec.UZV_Environment reg = new FennoTec.UZV_Environment();
             reg.ReadFromRegistry();
+
+            // Konfiguraions-File laden
+            FennoTec.UZV_Environment.ReadConfigFile(errorInformation);
         }
 
 

@@ -382,13 +382,15 @@ namespace NorviRio
 			TxtBox_EditBox = new System.Windows.Forms.TextBox();
 			Pnl_Corner.SuspendLayout();
 			SuspendLayout();
-			VScrollBar.Anchor = System.Windows.Forms.AnchorStyles.None;
+			// UpdateScrollbars legt die Leisten selbst an den Rand; mit Anchor None schob Monos Layout sie danach
+			// wieder weg, und jedes OnPaint setzte sie zurück (ein Neuzeichnen ohne Ende).
+			VScrollBar.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
 			VScrollBar.Location = new System.Drawing.Point(184, 0);
 			VScrollBar.Name = "VScrollBar";
 			VScrollBar.Size = new System.Drawing.Size(16, 184);
 			VScrollBar.TabIndex = 0;
 			VScrollBar.Scroll += new System.Windows.Forms.ScrollEventHandler(VScrollBar_Scroll);
-			HScrollBar.Anchor = System.Windows.Forms.AnchorStyles.None;
+			HScrollBar.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
 			HScrollBar.Location = new System.Drawing.Point(0, 184);
 			HScrollBar.Name = "HScrollBar";
 			HScrollBar.Size = new System.Drawing.Size(184, 16);
