@@ -1520,6 +1520,7 @@ namespace NorviRio
       this.RTxt_BedienInfo_1.BackColor = System.Drawing.SystemColors.Window;
       this.RTxt_BedienInfo_1.BorderStyle = System.Windows.Forms.BorderStyle.None;
       this.RTxt_BedienInfo_1.Cursor = System.Windows.Forms.Cursors.Arrow;
+      this.RTxt_BedienInfo_1.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.RTxt_BedienInfo_1.Location = new System.Drawing.Point(24, 8);
       this.RTxt_BedienInfo_1.Name = "RTxt_BedienInfo_1";
       this.RTxt_BedienInfo_1.ReadOnly = true;
