@@ -1665,8 +1665,8 @@ namespace NorviRio
 					// An unchanged teacher closes the editor without raising CellContentValidated.
 					if (text == lehrer)
 					{
-						CmbBox_EditBox.Visible = false;
 						IsEdited = false;
+						CmbBox_EditBox.Visible = false;
 						return true;
 					}
 					UZV obj2 = uZV2.DeepCopy();
@@ -1675,9 +1675,10 @@ namespace NorviRio
 					CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(obj2, uZVNew2));
 				}
 			}
+			// IsEdited zuerst: Mono zeichnet beim Verstecken sofort neu, und OnPaint zeigte den Editor sonst wieder.
+			IsEdited = false;
 			mEditControl.Visible = false;
 			mEditControl = null;
-			IsEdited = false;
 			return true;
 		}
 
