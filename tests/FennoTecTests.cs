@@ -105,7 +105,12 @@ namespace Tests
 			UZV_Environment.AutosaveIntervall = 15;
 			UZV_Environment.MaxUndoSteps = 20;
 			List<StartErrorInformation> meldungen = new List<StartErrorInformation>();
+			// ein Vorlagenordner ohne die allgemeine Datei, auch wenn ein Test vorher das Programm gestartet hat
+			System.Reflection.FieldInfo vorlagen = typeof(UZV_Environment).GetField("PresetPath", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+			object vorher = vorlagen.GetValue(null);
+			vorlagen.SetValue(null, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + "/");
 			UZV_Environment.ReadConfigFile(meldungen);
+			vorlagen.SetValue(null, vorher);
 
 			Assert.Equal(farbe.ToArgb(), UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG].ToArgb());
 			Assert.Equal(7, UZV_Environment.AutosaveIntervall);

@@ -159,5 +159,34 @@ namespace Tests
 			return meldungen;
 		}
 		#endregion
+
+		#region Standarddialoge
+		/// <summary>
+		/// Führt aufruf aus; sobald dabei der Standarddialog (Datei- oder Farbauswahl) offen ist, läuft aktion
+		/// in seiner modalen Schleife. Mono zeigt ihn in einem eigenen Fenster (Feld form des CommonDialog).
+		/// </summary>
+		public static void MitStandardDialog(CommonDialog dialog, Action aufruf, Action aktion)
+		{
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					if (!Feld<Form>(dialog, "form").Visible)
+						return;
+					timer.Stop();
+					aktion();
+				};
+				timer.Start();
+				aufruf();
+			}
+		}
+
+		/// <summary>Wählt im offenen Dateidialog die Datei und drückt "Öffnen".</summary>
+		public static void WaehleDatei(FileDialog dialog, string datei)
+		{
+			Feld<ComboBox>(dialog, "fileNameComboBox").Text = datei;
+			Feld<Button>(dialog, "openSaveButton").PerformClick();
+		}
+		#endregion
 	}
 }

@@ -634,7 +634,7 @@ namespace NorviRio
 		{
 			// On screen the first info row, "Klasse" plus name, is drawn here. When printing, the
 			// class name is already drawn as a Fonth2 heading, so this row is skipped.
-			if (gr.PageUnit == GraphicsUnit.Pixel)
+			if (gr.PageUnit != GraphicsUnit.Millimeter)
 			{
 				gr.DrawString(mKlassenInfo[0, 0], fonth, brush, posx1, posy);
 				posy = posy + fonth.GetHeight(gr);

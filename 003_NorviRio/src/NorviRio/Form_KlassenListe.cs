@@ -121,7 +121,7 @@ namespace NorviRio
 						for (int i = 0; i < uzv.AnzahlLehrer; i++)
 						{
 							string lehrer = uzv.GetLehrer(i);
-							if (lehrer == "" || lehrer == "---")
+							if (lehrer == "" || (lehrer == "---" && uzv.Kopplung == ""))
 								continue;
 							if (lehrer == "?" && uzv.Kopplung == "")
 								ki.Offen += stunden;
