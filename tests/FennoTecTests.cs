@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using FennoTec;
 using LicProtector;
@@ -93,6 +94,8 @@ namespace Tests
 		public void KonfigurationsdateiLiestSichZurueck()
 		{
 			string datei = UZV_Environment.GetConfigPath() + "EasyTime.config";
+			// ein Vorlagenordner ohne allgemeine Datei, auch wenn ein Test vorher die mitgelieferten Vorlagen eintrug
+			typeof(UZV_Environment).GetField("PresetPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.GetTempPath());
 			Directory.CreateDirectory(UZV_Environment.GetConfigPath());
 			File.Delete(datei);
 			Color farbe = Color.FromArgb(255, 1, 2, 3);

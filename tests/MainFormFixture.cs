@@ -159,5 +159,29 @@ namespace Tests
 			return meldungen;
 		}
 		#endregion
+
+		#region Dateidialoge
+		/// <summary>
+		/// Führt aufruf aus; erscheint dabei dialog (Öffnen, Speichern unter), trägt es datei in Monos Namensfeld
+		/// ein und drückt "Öffnen" bzw. "Speichern", wie ein Benutzer, der den Namen eintippt.
+		/// </summary>
+		public static void MitDateiDialog(FileDialog dialog, string datei, Action aufruf)
+		{
+			Form fenster = Feld<Form>(dialog, "form");
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					if (!fenster.Visible)
+						return;
+					timer.Stop();
+					Feld<ComboBox>(dialog, "fileNameComboBox").Text = datei;
+					Feld<Button>(dialog, "openSaveButton").PerformClick();
+				};
+				timer.Start();
+				aufruf();
+			}
+		}
+		#endregion
 	}
 }

@@ -593,6 +593,7 @@ namespace NorviRio
 					{
 						// Saves straight to the known name. It does not go through FileSave, so
 						// the file dates are not refreshed here.
+						filename = Path.Combine(saveFileDialog1.InitialDirectory, filename);
 						result = SaveWarnings(filename);
 						if (result == DialogResult.Yes)
 						{

@@ -265,6 +265,9 @@ namespace NorviRio
 				// name, in the data folder set above.
 				saveFileDialog1.FileName = "";
 
+				// Mono wirft beim ersten Anzeigen dieses Texts in der Standardschrift eine ArgumentException
+				// (Line.RecalculateLine), wenn vorher ein Textfeld in ihr gezeichnet wurde; in der des RTF-Texts nicht.
+				this.RTxt_BedienInfo_1.Font = new System.Drawing.Font("Arial", 10F);
 				// The header declares code page 1252, so umlauts in these texts are written as
 				// \'xx escapes (for example \'fc for ü). Plain non-ASCII characters in the literal
 				// would not match that declaration.

@@ -647,7 +647,7 @@ namespace NorviRio
 				foreach (string s in ht.Keys ) 
 				{
 					CmbBox_Schultyp_Bayern.Items.Add(s);
-					if (pSchule.TypWinLD == s )
+					if (pSchule != null && pSchule.TypWinLD == s )
 					{
 						CmbBox_Schultyp_Bayern.SelectedIndex = iTyp;
 					}
