@@ -19,6 +19,8 @@ namespace Tests
 		{
 			Directory.CreateDirectory(Pfad);
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Pfad);
+			// HKEY_CURRENT_USER liegt im HOME des Testlaufs (Tests.runsettings): Werte früherer Läufe weg
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(FennoTec.UZV_Environment.RegSubKey, false);
 		}
 	}
 }
