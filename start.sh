@@ -7,6 +7,9 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 PROG="$ROOT/003_NorviRio/bin/Debug/net48"
 [ -f "$PROG/DS_Uzv.exe" ] || dotnet build "$ROOT/003_NorviRio/DS_Uzv.csproj"
+# Help.ShowHelp startet unter Mono den Hilfebetrachter in MONO_HELP_VIEWER: hier der Ersatz aus stubs/HelpViewer.
+VIEWER="$ROOT/stubs/HelpViewer/bin/Debug/net48/HelpViewer.exe"
+[ -f "$VIEWER" ] || dotnet build "$ROOT/stubs/HelpViewer/HelpViewer.csproj"
 
 # HKLM\SOFTWARE\BririTra\UZVerw50\Folders; Mono legt HKLM unter /etc/mono/registry ab, oder unter
 # MONO_REGISTRY_PATH. Wer dort nicht schreiben darf, bekommt eine eigene Maschinen-Registry.
@@ -26,5 +29,5 @@ EOF
 # der Datenordner, den Data_Std nennt; in ihm schreibt das Programm beim Beenden die Einstellungen
 mkdir -p "$HOME/EasyTime-Unterrichtsverteilungen"
 
-export MONO_IOMAP=all LANG=de_DE.UTF-8
+export MONO_IOMAP=all LANG=de_DE.UTF-8 MONO_HELP_VIEWER="$VIEWER"
 exec mono "$PROG/DS_Uzv.exe" "$@"

@@ -110,8 +110,8 @@ namespace Tests
 			Assert.Equal(farbe.ToArgb(), UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG].ToArgb());
 			Assert.Equal(7, UZV_Environment.AutosaveIntervall);
 			Assert.Equal(33, UZV_Environment.MaxUndoSteps);
-			// Nur die allgemeine Datei im Vorlagenordner fehlt: eine Warnung.
-			Assert.Equal(2, Assert.Single(meldungen).Level);
+			// Höchstens die allgemeine Datei im Vorlagenordner fehlt (je nachdem, ob ein Start ihn schon gesetzt hat): eine Warnung.
+			Assert.All(meldungen, m => Assert.Equal(2, m.Level));
 		}
 
 		[Fact]

@@ -159,5 +159,55 @@ namespace Tests
 			return meldungen;
 		}
 		#endregion
+
+		#region Standarddialoge und Programmordner
+		/// <summary>
+		/// Führt aufruf aus; sobald dabei der Standarddialog (Datei- oder Farbauswahl) offen ist, läuft aktion
+		/// in seiner modalen Schleife. Mono zeigt ihn in einem eigenen Fenster (Feld form des CommonDialog).
+		/// </summary>
+		public static void MitStandardDialog(CommonDialog dialog, Action aufruf, Action aktion)
+		{
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					if (!Feld<Form>(dialog, "form").Visible)
+						return;
+					timer.Stop();
+					aktion();
+				};
+				timer.Start();
+				aufruf();
+			}
+		}
+
+		/// <summary>Wählt im offenen Dateidialog die Datei und drückt "Öffnen".</summary>
+		public static void WaehleDatei(FileDialog dialog, string datei)
+		{
+			Feld<ComboBox>(dialog, "fileNameComboBox").Text = datei;
+			Feld<Button>(dialog, "openSaveButton").PerformClick();
+		}
+
+		[System.Runtime.InteropServices.DllImport("__Internal")]
+		static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+		/// <summary>
+		/// Führt aufruf mit der Befehlszeile aus, die DS_Uzv.exe ohne Argument hat: Application.StartupPath ist
+		/// dann der Programmordner, wo die RTF-Texte der Hinweisdialoge liegen (sonst der Ordner des Testhosts).
+		/// </summary>
+		public static void AlsProgramm(Action aufruf)
+		{
+			string[] befehlszeile = Environment.GetCommandLineArgs();
+			mono_runtime_set_main_args(1, new[] { Programmordner + "DS_Uzv.exe" });
+			try
+			{
+				aufruf();
+			}
+			finally
+			{
+				mono_runtime_set_main_args(befehlszeile.Length, befehlszeile);
+			}
+		}
+		#endregion
 	}
 }
