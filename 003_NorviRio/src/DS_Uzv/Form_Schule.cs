@@ -30,9 +30,8 @@ namespace NorviRio {
 		private System.Windows.Forms.ComboBox CmbBox_Schultyp_Bayern;
 		private System.Windows.Forms.Label Lbl_Schultyp_Bayern;
 		/// <summary>
-		/// This becomes true when the name, editor, Bavarian type or school number field loses
-		/// focus after validation, even if nothing was edited. Changes to state and school type
-		/// never set it.
+		/// This becomes true when a field or combo box loses focus after validation, even if
+		/// nothing was edited.
 		/// </summary>
 		private bool bChanged;
 
@@ -298,10 +297,12 @@ namespace NorviRio {
 
 		private void CmbBox_Bundesland_Validated(object sender, System.EventArgs e) {
 			pSchule.Bundesland = CmbBox_Bundesland.Text;
+			bChanged = true;
 		}
 
 		private void CmbBox_Schultyp_Validated(object sender, System.EventArgs e) {
 			pSchule.Typ = CmbBox_Schultyp.Text;
+			bChanged = true;
 		}
 
 		private void But_Hilfe_Click(object sender, System.EventArgs e) {
@@ -348,7 +349,7 @@ namespace NorviRio {
 				// second key selects index 2.
 				foreach (string s in pVorlagen.GetVorlage("Bayern").Schultypen.Keys) {
 					CmbBox_Schultyp_Bayern.Items.Add(s);
-					if (pSchule.TypWinLD == s) CmbBox_Schultyp_Bayern.SelectedIndex = j;
+					if (pSchule != null && pSchule.TypWinLD == s) CmbBox_Schultyp_Bayern.SelectedIndex = j;
 					j++;
 				}
 				CmbBox_Schultyp_Bayern.Visible = true;

@@ -170,6 +170,7 @@ namespace NorviRio
 			this.Controls.Add(this.But_OK);
 			this.Name = "Form_Umbenennen";
 			this.Text = "Stammdaten umbenennen";
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form_Umbenennen_Closing);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 

@@ -403,7 +403,7 @@ namespace NorviRio
             if (bSetFocusToKuerzel)
             {
                 bSetFocusToKuerzel = false;
-                Cntrl_FachStandard1.FocusKuerzel();
+                mFachDatenControl.FocusKuerzel();
             }
         }
 
@@ -462,7 +462,7 @@ namespace NorviRio
                     aktualisiereTabelle();
                     GridV1.Refresh();
                     UpdateContols();
-                    Cntrl_FachStandard1.FocusKuerzel();
+                    mFachDatenControl.FocusKuerzel();
 
                     return;
                 }
@@ -477,7 +477,7 @@ namespace NorviRio
             aktualisiereTabelle();
             GridV1.Refresh();
             UpdateContols();
-            Cntrl_FachStandard1.FocusKuerzel();
+            mFachDatenControl.FocusKuerzel();
         }
 
         private void But_Hoch_Click(object sender, EventArgs e)

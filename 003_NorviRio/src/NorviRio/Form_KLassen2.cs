@@ -734,7 +734,7 @@ namespace NorviRio
                         item.KoLehrer != null ||
                         item.Vorgaenger != null)
                     {
-                        Form_StundentafelnLeaveMsg msg = new Form_StundentafelnLeaveMsg();
+                        Form_KlassenLeaveMsg msg = new Form_KlassenLeaveMsg();
                         msg.ShowDialog();
 
                         if (msg.DialogResult == DialogResult.OK)

@@ -157,7 +157,7 @@ namespace NorviRio
     {
       Form_Schule frm_Schule = new Form_Schule();
       frm_Schule.DXC_Vorlagen = mVorlagen;
-      frm_Schule.DXC_Schule = this.pSchuldaten;
+      frm_Schule.DXC_Schule = this.pSchuldaten.DeepCopy(true);
 
       frm_Schule.ShowDialog();
 
