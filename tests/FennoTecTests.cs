@@ -63,7 +63,7 @@ namespace Tests
 				dialog.Controls["Txt_Lizenznummer"].Text = "ABCDE-12345-FGHIJ";
 				dialog.Show();
 
-				Assert.Equal("Falsche Lizenznummer", MeldungBei(((Button)dialog.Controls["But_Lizenz"]).PerformClick));
+				Assert.StartsWith("Falsche Lizenznummer: ", Assert.Single(MainFormFixture.Meldungen(((Button)dialog.Controls["But_Lizenz"]).PerformClick)));
 				Assert.Equal(-1, dialog.DXC_LizenzierungErfolgreich);
 			}
 		}
@@ -75,7 +75,7 @@ namespace Tests
 			{
 				dialog.DXC_LicObj = new LicProtectorDLL310Class();
 				dialog.Show();
-				Assert.Equal("Fehlende Lizenznummer", MeldungBei(((Button)dialog.Controls["But_Online"]).PerformClick));
+				Assert.StartsWith("Fehlende Lizenznummer: ", Assert.Single(MainFormFixture.Meldungen(((Button)dialog.Controls["But_Online"]).PerformClick)));
 				Assert.Equal(Aktivierungsarten.Keine, dialog.DXC_Aktivierungsart);
 			}
 			using (Form_Aktivierung dialog = new Form_Aktivierung())
@@ -84,7 +84,7 @@ namespace Tests
 				dialog.Controls["Txt_AktCode1"].Text = "CODE-1";
 				dialog.Controls["Txt_AktCode2"].Text = "CODE-2";
 				dialog.Show();
-				Assert.Equal("Falscher Aktivierungscode", MeldungBei(((Button)dialog.Controls["But_Lizenz"]).PerformClick));
+				Assert.StartsWith("Falscher Aktivierungscode: ", Assert.Single(MainFormFixture.Meldungen(((Button)dialog.Controls["But_Lizenz"]).PerformClick)));
 				Assert.Equal(Aktivierungsarten.Keine, dialog.DXC_Aktivierungsart);
 			}
 		}
@@ -141,30 +141,6 @@ namespace Tests
 			string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			Assert.StartsWith(Path.GetTempPath(), home);
 			Assert.True(Directory.Exists(Path.Combine(home, ".mono/registry/CurrentUser/software/briritra/uzverw50/recentfiles")));
-		}
-
-		/// <summary>
-		/// Führt die Aktion aus, schließt jede modale Meldung, die dabei erscheint, und gibt den Titel der ersten zurück.
-		/// </summary>
-		static string MeldungBei(Action aktion)
-		{
-			string titel = null;
-			using (Timer timer = new Timer { Interval = 100 })
-			{
-				timer.Tick += delegate
-				{
-					foreach (Form offen in Application.OpenForms)
-						if (offen.Modal)
-						{
-							titel = titel ?? offen.Text;
-							offen.Close();
-							return;
-						}
-				};
-				timer.Start();
-				aktion();
-			}
-			return titel;
 		}
 
 		/// <summary>

@@ -36,26 +36,6 @@ namespace Tests
 					File.Delete(pfad);
 		}
 
-		/// <summary>Führt die Aktion aus, schließt jedes Meldungsfenster dabei und liefert ihre Titel.</summary>
-		static List<string> OhneMeldungen(Action aktion)
-		{
-			List<string> titel = new List<string>();
-			using (Timer timer = new Timer { Interval = 100 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-					{
-						titel.Add(box.Text);
-						box.Close();
-					}
-				};
-				timer.Start();
-				aktion();
-			}
-			return titel;
-		}
-
 		#region 006 Update
 		static readonly string[] UpdateDateien = { "DS_Uzv.exe", "SelneLin.dll", "LorreTia.dll", "DraraVio.dll", "DorleTix.dll", "FennoTec.dll", "EasyTime_URV.chm" };
 
@@ -82,7 +62,7 @@ namespace Tests
 			using (Update.Form_Main form = new Update.Form_Main())
 			{
 				form.Show();
-				Assert.Empty(OhneMeldungen(() => ((Button)form.Controls["But_Weiter"]).PerformClick()));
+				Assert.Empty(MainFormFixture.Meldungen(() => ((Button)form.Controls["But_Weiter"]).PerformClick()));
 				Assert.True(form.Controls["But_OK"].Visible);
 			}
 			foreach (string name in UpdateDateien)
@@ -118,7 +98,7 @@ namespace Tests
 			string vorher = Rechte(LizenzDatei);
 
 			using (InstFA.Form_Main form = new InstFA.Form_Main())
-				Assert.Empty(OhneMeldungen(() => form.ShowDialog()));
+				Assert.Empty(MainFormFixture.Meldungen(() => form.ShowDialog()));
 
 			Assert.NotEqual(vorher, Rechte(LizenzDatei));
 			Assert.EndsWith("rwx", Rechte(LizenzDatei));
@@ -136,7 +116,7 @@ namespace Tests
 			pAngelegt.Add(log);
 
 			using (UninstallLog.Form_Main form = new UninstallLog.Form_Main(new[] { "Deinstallation_Erlaubt" }))
-				OhneMeldungen(() => form.ShowDialog());
+				MainFormFixture.Meldungen(() => form.ShowDialog());
 
 			Assert.False(File.Exists(LizenzDatei));
 			Assert.Contains("Deinstallationscode: 161718192021", File.ReadAllText(log));
@@ -147,7 +127,7 @@ namespace Tests
 		{
 			Anlegen(LizenzDatei, "Lizenz");
 			using (UninstallLog.Form_Main form = new UninstallLog.Form_Main(new string[0]))
-				Assert.Equal(new[] { "Programm nicht ausführbar." }, OhneMeldungen(() => form.ShowDialog()));
+				Assert.StartsWith("Programm nicht ausführbar.: ", Assert.Single(MainFormFixture.Meldungen(() => form.ShowDialog())));
 			Assert.True(File.Exists(LizenzDatei));
 		}
 		#endregion
