@@ -174,6 +174,52 @@ namespace Tests
 		}
 
 		[Fact]
+		public void YearBoxIsEmptyAfterClose()
+		{
+			using (Form_Main form = Starte())
+			{
+				Oeffne(form, pBeispiel);
+				Menue(form, "MItem_DateiSchliessen");
+				ComboBox jahre = Feld<ComboBox>(form, "comboBox1");
+				Assert.Empty(jahre.Items);
+				// hinein und wieder hinaus: nichts geschieht
+				jahre.Focus();
+				Application.DoEvents();
+				Feld<Control>(form, "cntrl_UZVTable1").Focus();
+				Application.DoEvents();
+				Assert.Null(Feld<Schuljahr>(form, "SchuljahrAkt"));
+			}
+		}
+
+		[Fact]
+		public void RefusedFileLeavesTheOpenProjectAndItsFile()
+		{
+			string text = pOrdner + "text.lzv", neuer = pOrdner + "neuer.lzv";
+			File.WriteAllText(text, "kein Projekt");
+			using (FileStream stream = File.Create(neuer))
+				foreach (object wert in new object[] { "9.00", 900, "9.00", "", "", "" })
+					new BinaryFormatter().Serialize(stream, wert);
+			using (Form_Main form = Starte())
+			{
+				Oeffne(form, pBeispiel);
+				string titel = form.Text;
+				OpenFileDialog dialog = Feld<OpenFileDialog>(form, "openFileDialog1");
+				foreach (string datei in new[] { text, neuer })
+				{
+					List<string> meldungen = Meldungen(() => MitStandardDialog(dialog, () => Menue(form, "MItem_DateiOeffnen"), () => WaehleDatei(dialog, datei)));
+					Assert.Equal(datei == text ? "Fehlerhaftes oder falsches Datenformat" : "Zu neues Datenformat", meldungen.Single().Split(':')[0]);
+					Assert.Equal(titel, form.Text);
+					Assert.Equal(pBeispiel, UZV_Environment.GetRecentFiles()[0]);
+					Assert.DoesNotContain(datei, UZV_Environment.GetRecentFiles());
+				}
+				BeschreibeSchuljahr(form, "Abgewiesen");
+				Menue(form, "MItem_DateiSpeichern");
+				Assert.Equal("kein Projekt", File.ReadAllText(text));
+				Assert.Equal("Abgewiesen", DorleTix.DataIO.LoadFileBin(pBeispiel, new Schule(), new SchuljahrListe()).GetAktuellesSchuljahr().Beschreibung);
+			}
+		}
+
+		[Fact]
 		public void RecentFilesOnStartScreenAndInMenuOpenTheirProject()
 		{
 			string alt = AlteDatei(2);

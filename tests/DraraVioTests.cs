@@ -63,6 +63,29 @@ public class DraraVioTests : IDisposable
 	}
 	#endregion
 
+	[Fact]
+	public void UntisExportSchreibtInDenGewaehltenOrdnerUndLusdiNebenDenUnterricht()
+	{
+		Schuljahr sj = ImportUntis(Pfade(Beispiele("Untis"), UntisDateien), ',');
+		string gewaehlt = NeuerOrdner(), getippt = NeuerOrdner();
+		foreach (bool durchsuchen in new[] { true, false })
+			using (Form_Export_Untis dialog = new Form_Export_Untis { DXC_Schuljahr = sj, DXC_AktuellerPfad = NeuerOrdner() })
+			{
+				dialog.Show();
+				// "Durchsuchen": der Dateidialog liefert den Pfad mit '/'; sonst wird er so eingetippt
+				Ctrl_DateiAuswahl unterricht = Feld(dialog, "ctrlDaw_Unterricht");
+				SaveFileDialog speichern = Tests.MainFormFixture.Feld<SaveFileDialog>(dialog, "saveFileDialog1");
+				if (durchsuchen)
+					Tests.MainFormFixture.MitStandardDialog(speichern, Tests.MainFormFixture.Feld<Button>(unterricht, "But_DateiSuchen").PerformClick,
+						() => Tests.MainFormFixture.WaehleDatei(speichern, gewaehlt + "/GPU002.txt"));
+				else
+					unterricht.Path = getippt + "/GPU002.txt";
+				Assert.Empty(Dialoge(((Button)dialog.Controls.Find("But_ImportExport", true)[0]).PerformClick));
+			}
+		Assert.Equal(UntisExportDateien.Concat(new[] { "lusdi.txt" }).OrderBy(n => n), Directory.GetFiles(gewaehlt).Select(Path.GetFileName).OrderBy(n => n));
+		Assert.Equal(new[] { "GPU002.txt", "lusdi.txt" }, Directory.GetFiles(getippt).Select(Path.GetFileName).OrderBy(n => n));
+	}
+
 	#region SchiLD
 	[Fact]
 	public void SchiLDImportUndExportLesenDieBeispieldateienUndSichSelbst()

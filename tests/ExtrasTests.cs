@@ -230,6 +230,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GeaenderteLandesinfoFragtBeimSchliessen()
+		{
+			using (Form_Main form = StarteMitBeispiel())
+			{
+				UZV_Environment.Intern = true;
+				try
+				{
+					Aufruf(form, "updateMenu");
+					Assert.True(MitDialog<Form_Vorl_Landesinfo>(() => Menue(form, "MItem_ExtrasVorlagenLand"), d =>
+					{
+						Assert.True(In<TextBox>(d, "Txt_LandKuerzel").Focus());
+						In<TextBox>(d, "Txt_LandKuerzel").Text = "BY";
+						In<Button>(d, "But_OK").PerformClick();
+					}));
+					Assert.Contains("Änderungen speichern?", Meldungen(() => Menue(form, "MItem_DateiSchliessen"), DialogResult.No).Single());
+				}
+				finally
+				{
+					UZV_Environment.Intern = false;
+				}
+			}
+		}
+
+		[Fact]
 		public void HilfeGibtDateiUndThemaAnDenBetrachter()
 		{
 			string ordner = Path.Combine(Path.GetTempPath(), "hilfe-" + Guid.NewGuid());

@@ -21,6 +21,9 @@ namespace Tests
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Pfad);
 			// HKEY_CURRENT_USER liegt im HOME des Testlaufs (Tests.runsettings): Werte früherer Läufe weg
 			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(FennoTec.UZV_Environment.RegSubKey, false);
+			// Monos Dateidialog öffnet im zuletzt benutzten Ordner; hat ein Test ihn gelöscht, meldet er sonst, dass
+			// der Ersatz, der Desktop, fehlt, und wartet auf OK
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 		}
 	}
 }

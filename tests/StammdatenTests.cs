@@ -279,6 +279,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RenamedTableOfTheExampleKeepsItsHoursAndTeachers()
+		{
+			using (Form_Main form = MainFormFixture.StarteMitBeispiel())
+			{
+				List<string> raster = Raster(form);
+				Bediene<Form_Stundentafeln3>(() => Menue(form, "MItem_StammSttafeln"), d =>
+				{
+					Tippe(Feld<TextBox>(d, "Txt_Name"), "Real");
+					Druecke(Feld<Button>(d, "But_Schliessen"));
+				});
+				Schuljahr jahr = Feld<Schuljahr>(form, "SchuljahrAkt");
+				Assert.Equal("Real::5 Real::6 Real::7 Real::8 Real::9 Real::10", string.Join(" ", jahr.Stundenlistenliste.Cast<Stundenliste>().Select(l => l.ID)));
+				Assert.Equal(raster, Raster(form));
+			}
+		}
+
+		[Fact]
 		public void KlassenAddWithTableAndTeachersChangeDeleteReachGrid()
 		{
 			using (Form_Main form = MainFormFixture.StarteMitBeispiel())

@@ -158,6 +158,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CouplingFromMenuClosesTheOpenTeacherEditorFirst()
+		{
+			using (Form_Main form = StarteMit("beispiel.lzv"))
+			{
+				Klicke(form, "7a", "D", true);
+				Assert.Equal("HOF", Tabelle(form).CmbBox_EditBox.Text);
+				Assert.True(F.MitDialog<Form_Kopplung>(() => F.Feld<MenuItem>(form, "MItem_KopplungenErstellen").PerformClick(), dialog =>
+				{
+					ComboBox auswahl = F.Feld<ComboBox>(dialog, "CmbBox_Klassen");
+					auswahl.SelectedIndex = auswahl.Items.Cast<string>().ToList().FindIndex(k => k.StartsWith("8a "));
+					F.Feld<Button>(dialog, "But_OK").PerformClick();
+				}));
+				Klicke(form, "5a", "M", false);
+				Assert.Equal("8a", Uzv(form, "7aD").Kopplung);
+				Assert.Equal("---", Uzv(form, "7aD").GetLehrer(0));
+				Assert.Equal("6", Rest(form, "HOF"));
+			}
+		}
+
+		[Fact]
 		public void SubjectGroupIsCreatedEditedAndReleased()
 		{
 			using (Form_Main form = StarteMit("beispiel.lzv"))

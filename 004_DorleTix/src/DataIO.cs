@@ -181,6 +181,7 @@ namespace DorleTix
 		//--------------------------------------------
 		// Import-Methode für das Binärformat des Programms. 
         // Es wird geprüft, welche Versionsnummer die Datein hat, ob die Daten gelesen werden können.
+        // A refused file (wrong or too new format) gives null, so the caller keeps its project.
 		//--------------------------------------------
         public static SchuljahrListe LoadFileBin(String filename, Schule schule, SchuljahrListe liste)
         {
@@ -219,9 +220,10 @@ namespace DorleTix
             }
             catch
             {
+                datei.Close();
                 MessageBox.Show("Diese Datei kann von diesem Programm nicht gelesen werden. Prüfen Sie bitte, ob es sich tatsächlich um eine Datei für EasyTime Unterrichtsverteilung handelt.",
                     "Fehlerhaftes oder falsches Datenformat", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return liste;
+                return null;
             }
 
             //tatsächliches Einlesen der Daten
@@ -281,10 +283,12 @@ namespace DorleTix
                 }
                 else
                 {
+                    datei.Close();
                     MessageBox.Show("Sie versuchen eine Datei zu lesen, die mit einem Programm\n" +
                         "der Version " + dataInfo.Version_Programm + " gespeichert wurde.\n\n" +
                         "Dieses Dateiformat kann mit Ihrer Programmversion nicht gelesen werden.",
                         "Zu neues Datenformat",	MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return null;
                 }
             }
             catch(Exception exc)

@@ -41,11 +41,13 @@ namespace DorleTix
 
 		/// <summary>
 		/// Die ID bleibt erhalten, da Klasse.Stundentafel auf sie verweist.
+		/// NameAlt wird nicht gespeichert: er ist der Name, unter dem die Stundenlisten stehen (Umbenennen).
 		/// </summary>
 		public Stundentafel TafelFromCopy()
 		{
 			Stundentafel tafel = new Stundentafel();
 			tafel.Name = pName;
+			tafel.NameAlt = pName;
 			tafel.ID = pID;
 			tafel.Beschreibung = pBeschreibung;
 			tafel.JahrgangsstufeVon = pJahrgangsstufeVon;

@@ -366,7 +366,7 @@ namespace DraraVio
 				DataIO.SaveFileText(ctrlDaw_Unterricht.Path, unterrichtSatz, true);
 
 			// Jetzt noch die Optionen im Untis-Dateinamen "lusdi.txt" (im Untis sonst "lusd.txt") kodieren!
-			int ind = ctrlDaw_Unterricht.Path.LastIndexOf("\\");
+			int ind = ctrlDaw_Unterricht.Path.LastIndexOfAny(new char[] {'\\', '/'});
 			string ptmp = ctrlDaw_Unterricht.Path.Substring(0, ind+1);
 			ptmp += "lusdi.txt";
 

@@ -172,16 +172,16 @@ namespace DraraVio
 
 		#region Methoden
 		/// <summary>
-		/// Only the part after the last backslash is kept and moved into di. Without a backslash,
-		/// LastIndexOf gives -1 and the whole name is kept. For example, "a\b\schueler.txt" in
+		/// Only the part after the last backslash or slash is kept and moved into di. Without one,
+		/// LastIndexOfAny gives -1 and the whole name is kept. For example, "a\b\schueler.txt" in
 		/// folder "X:\ziel" becomes "X:\ziel\schueler.txt".
 		/// </summary>
 		protected static string ErzeugeExportDateiName(DirectoryInfo di, string dateiname, string standard)
 		{
-			int		strP = dateiname.LastIndexOf("\\");
+			int		strP = dateiname.LastIndexOfAny(new char[] {'\\', '/'});
 			string	dn   = dateiname.Substring(strP + 1);
 
-			// dn is empty when dateiname is empty or ends with a backslash, so the standard name
+			// dn is empty when dateiname is empty or ends with a separator, so the standard name
 			// is used then.
 			if(dn == "")	dn = di.FullName + "\\" + standard;
 			else			dn = di.FullName + "\\" + dn;

@@ -725,7 +725,14 @@ namespace NorviRio
 				this.Cursor = Cursors.WaitCursor;
 				// The loaded list replaces alstSchuljahre. pSchuldaten is passed in to be filled
 				// from the file.
-				alstSchuljahre = (SchuljahrListe) DorleTix.DataIO.LoadFileBin(filename,pSchuldaten,alstSchuljahre);
+				SchuljahrListe geladen = (SchuljahrListe) DorleTix.DataIO.LoadFileBin(filename,pSchuldaten,alstSchuljahre);
+				// null: the file was refused, and the open project stays as it was.
+				if (geladen == null)
+				{
+					this.Cursor = Cursors.Default;
+					return;
+				}
+				alstSchuljahre = geladen;
 
 				// Older files have no stored dates, so the file system's creation and write times
 				// fill them in.
@@ -879,6 +886,7 @@ namespace NorviRio
 			pSchuldaten.Reset();
 			alstSchuljahre.Clear();
 			SchuljahrAkt = null;
+			updateSchoolyearCombobox();
 			this.saveFileDialog1.FileName = "";
 			UZV_Environment.FileName = "(Nicht gespeichert)";
 			bProjectIsOpen = false;

@@ -486,7 +486,8 @@ namespace NorviRio
 
 		private void MItem_KopplungenErstellen_Click(object sender, System.EventArgs e)
 		{
-			this.OpenBindDialog();
+			if (this.cntrl_UZVTable1.CloseEditCell())
+				this.OpenBindDialog();
 		}
 
 		private void MItem_KopplungenAufheben_Click(object sender, System.EventArgs e)

@@ -122,6 +122,9 @@ namespace NorviRio
 			this.Txt_LandKuerzel.Size = new System.Drawing.Size(40, 20);
 			this.Txt_LandKuerzel.TabIndex = 7;
 			this.Txt_LandKuerzel.Text = "";
+			this.Txt_Bundesland.TextChanged += new System.EventHandler(this.Txt_TextChanged);
+			this.Txt_LandName.TextChanged += new System.EventHandler(this.Txt_TextChanged);
+			this.Txt_LandKuerzel.TextChanged += new System.EventHandler(this.Txt_TextChanged);
 			// 
 			// Form_Vorl_Landesinfo
 			// 
@@ -186,6 +189,14 @@ namespace NorviRio
 			}
 		}
 	
+		/// <summary>
+		/// Only a change the user types counts; the DXC_ setters fill the boxes without focus.
+		/// </summary>
+		private void Txt_TextChanged(object sender, System.EventArgs e)
+		{
+			if (((Control)sender).Focused) bChanged = true;
+		}
+
 		public bool ValueChanged 
 		{
 			get
