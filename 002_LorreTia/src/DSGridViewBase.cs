@@ -1122,8 +1122,8 @@ namespace LorreTia
             {
                // New width = width at press + mouse travel since press. Example: 80 px pressed at
                // x = 200 and now at x = 230 gives 110 px.
-               columnWidth[adjustingColumn] = adjustingInitialColumnWidth +
-                  (e.X - adjustingInitialMouseX);
+               columnWidth[adjustingColumn] = Math.Max(0, adjustingInitialColumnWidth +
+                  (e.X - adjustingInitialMouseX));
                Refresh();
             }
          }
@@ -1182,6 +1182,7 @@ namespace LorreTia
                   break;
                }
             }
+            return;
          }
 
          // Check if rows are selectable.
@@ -1340,8 +1341,8 @@ namespace LorreTia
 
       #region Edit Box methods
       /// <summary>
-      /// Places the edit box only in edit mode, for a selected, writable cell. selColumn and selRow
-      /// must be below columns and rows, because ReadOnly is indexed directly.
+      /// Places the edit box only in edit mode, for a selected, writable cell. Cells outside the
+      /// grid count as read-only and get no edit box.
       /// </summary>
       protected void showEditCell(int selColumn, int selRow)
       {
@@ -1354,7 +1355,7 @@ namespace LorreTia
          {
             return;
          }
-         if (ReadOnly[selColumn, selRow])
+         if (getReadOnly(selColumn, selRow))
          {
             return;
          }
@@ -1489,7 +1490,7 @@ namespace LorreTia
          if (posx < hScrollBar.Value + getColumnPos(FrontCols) + BorderWidth)
          {
             // scroll left
-            hScrollBar.Value = posx - getColumnPos(FrontCols) + BorderWidth;
+            hScrollBar.Value = Math.Max(hScrollBar.Minimum, posx - getColumnPos(FrontCols) + BorderWidth);
          }
          else if (posxe > hScrollBar.Value + BoxWidth)
          {
