@@ -878,7 +878,7 @@ namespace NorviRio
 			// passes both.
 			pSelItem.Name	= "";
 
-			if ((pItemListe.GetTafel(Txt_Name.Text, true) != null) && (Txt_Name.Text != ""))
+			if ((pItemListe.GetTafel(Txt_Name.Text.Trim(), true) != null) && (Txt_Name.Text.Trim() != ""))
 			{
 				MessageBox.Show(	"Eine Stundentafel mit diesem Namen existiert bereits.\n" +
 									"Bitte geben Sie eine andere Bezeichnung ein.", 
@@ -888,7 +888,7 @@ namespace NorviRio
 				// edited.
 				GridV1.SelectedRow = iRow;
 			}
-			else if ((pItemListe.GetTafel(Txt_Name.Text, false) != null) && (Txt_Name.Text != ""))
+			else if ((pItemListe.GetTafel(Txt_Name.Text.Trim(), false) != null) && (Txt_Name.Text.Trim() != ""))
 			{
 				MessageBox.Show(	"Eine Stundentafel mit diesem Namen existiert bereits (EasyTime Unterrichtsverteilung\n" +
 									"unterscheidet bei Stundentafeln nicht zwischen Groß- und Kleinschreung).\n" +
