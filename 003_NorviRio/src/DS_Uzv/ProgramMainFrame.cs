@@ -80,9 +80,9 @@ namespace NorviRio
 			mBeendeStartbildschirm = new StartbildschirmDelegate(BeendeStartbildschirm);
             
             // The splash thread assigns mStartBildschirm only after it starts running, so this
-            // polls until the form exists; Invoke on it later needs a live form whose handle
+            // polls until the form and its handle exist; Invoke on it later needs a live form whose handle
             // belongs to that thread.
-            while (mStartBildschirm == null)
+            while (mStartBildschirm == null || !mStartBildschirm.IsHandleCreated)
             {
                 System.Threading.Thread.Sleep(200);
             }
