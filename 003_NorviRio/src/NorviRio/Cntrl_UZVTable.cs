@@ -1165,10 +1165,10 @@ namespace NorviRio
 						uZV = uZVListe.GetUZV(text + fachStundenListe.GetFachStunden(n).Fachname);
 						pCells[num3, m * 2 + 2].Fach = fachStundenListe.GetFachStunden(n).Fachname;
 						pCells[num3, m * 2 + 2].Klasse = text;
-						float num4 = fachStundenListe.GetFachStunden(n).Stunden + uZV.StundenKorrektur;
+						float num4 = fachStundenListe.GetFachStunden(n).Stunden + (uZV != null ? uZV.StundenKorrektur : 0f);
 						// A zero total without a correction shows "--" and is not typed as
 						// Stundenzahl, so EditControl offers no editor for it.
-						if (num4 == 0f && uZV.StundenKorrektur == 0f)
+						if (num4 == 0f && (uZV == null || uZV.StundenKorrektur == 0f))
 						{
 							pCells[num3, m * 2 + 2].Text1 = "--";
 						}
@@ -1176,7 +1176,7 @@ namespace NorviRio
 						{
 							pCells[num3, m * 2 + 2].Text1 = num4.ToString();
 							pCells[num3, m * 2 + 2].SetType(UZVContentType.Stundenzahl);
-							if (uZV.StundenKorrektur != 0f)
+							if (uZV != null && uZV.StundenKorrektur != 0f)
 							{
 								pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenKorrektur_Text];
 								pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
@@ -1606,7 +1606,7 @@ namespace NorviRio
 			}
 			if (column > -1 && row > -1)
 			{
-				if (TxtBox_EditBox.Visible)
+				if (mEditControl == TxtBox_EditBox)
 				{
 					string content = TxtBox_EditBox.Text;
 					SelneLin.Validating.PassFloat(ref content);
@@ -1637,7 +1637,7 @@ namespace NorviRio
 						CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(obj, uZVNew));
 					}
 				}
-				if (CmbBox_EditBox.Visible)
+				if (mEditControl == CmbBox_EditBox)
 				{
 					// A failed validation keeps the editor open and focused. The false result
 					// tells callers not to move the selection.
