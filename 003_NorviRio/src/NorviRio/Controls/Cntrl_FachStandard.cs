@@ -52,6 +52,8 @@ namespace NorviRio.Controls
 		{
 			// Dieser Aufruf ist für den Designer erforderlich.
 			InitializeComponent();
+			Txt_Kuerzel.Enabled=false;
+			Txt_Langname.Enabled=false;
 		}
 
 		/// <summary> 
