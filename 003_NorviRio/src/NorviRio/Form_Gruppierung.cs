@@ -30,6 +30,7 @@ namespace NorviRio
 		public Form_Gruppierung()
 		{
 			InitializeComponent();
+			this.ActiveControl = this.Txt_GroupName;
 		}
 		#endregion
 
