@@ -68,6 +68,8 @@ namespace NorviRio
         private bool bSetFocusToName;
         /// <summary> Feld, daß die Anzeige des Hinbweisfensters db. Änderung anzeigt. </summary>
         private bool bAusfuehrlich;
+        /// <summary> Feld, daß anzeigt, ob der Hinweis bei der ersten Aktivierung schon geprüft wurde. </summary>
+        private bool bHinweisGeprueft;
 
 
         /// <summary> Feld, daß die KlassenListe zwischenspeichert. </summary>
@@ -679,6 +681,13 @@ namespace NorviRio
                 Txt_Name.Focus();
             }
 
+            // Hinweis und ausführliche Eingabe werden nur bei der ersten Aktivierung eingestellt.
+            if (bHinweisGeprueft)
+            {
+                return;
+            }
+            bHinweisGeprueft = true;
+
             // Hinweise ...
             if (FennoTec.UZV_Environment.GetNachrichtenAnzeige("ClassEnterMsg") != FennoTec.UZV_Environment.Anzeige.Nein)
             {
@@ -1204,6 +1213,7 @@ namespace NorviRio
                     else
                     {
                         pSelItem.Stundentafel = pStundentafeln.GetTafel(CmbBox_Stundentafel.Text, true).ID;
+                        pStundentafeln.GetTafel(pSelItem.Stundentafel, SelneLin.SearchType.ID).AktualisiereReferenz(1);
                     }
                     bChanged = true;
 
@@ -1246,6 +1256,7 @@ namespace NorviRio
                 else
                 {
                     pSelItem.Stundentafel = pStundentafeln.GetTafel(CmbBox_Stundentafel.Text, true).ID;
+                    pStundentafeln.GetTafel(pSelItem.Stundentafel, SelneLin.SearchType.ID).AktualisiereReferenz(1);
                 }
 
                 // Jgs. aktualisieren
