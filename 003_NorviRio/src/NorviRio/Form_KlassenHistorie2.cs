@@ -309,6 +309,11 @@ namespace NorviRio
 						// Each subject gets one line per teacher, so the row needs as many extra
 						// lines as the subject with the most teachers, minus one. For example, 3
 						// teachers in one subject and 1 in the others gives Folgezeilen = 2.
+						if (schuljahr == null)
+						{
+							fl.Fachinfo[j] = "";
+							continue;
+						}
 						fl.Folgezeilen = Math.Max(fl.Folgezeilen, schuljahr.Stundenlistenliste.GetAnzahlLehrer(flk.Fachinfo[j]) - 1);
 						fl.Fachinfo[j] = ErstelleFachText(schuljahr, flk.Fachinfo[j], klasse.Name, 0);
 					}
@@ -459,6 +464,11 @@ namespace NorviRio
 					{
 						// Same rule as the single-class version: one line per teacher of the
 						// subject with the most teachers.
+						if (schuljahr == null)
+						{
+							fl.Fachinfo[j] = "";
+							continue;
+						}
 						fl.Folgezeilen = Math.Max(fl.Folgezeilen, schuljahr.Stundenlistenliste.GetAnzahlLehrer(flk.Fachinfo[j]) - 1);
 						fl.Fachinfo[j] = ErstelleFachText(schuljahr, flk.Fachinfo[j], klstlst.Name, 0);
 					}
@@ -853,6 +863,7 @@ namespace NorviRio
 					if (fli.Blockkopf)
 					{
 						sli.Blockzeile = lfz;
+						blz = lfz;
 					}
 					else
 					{
