@@ -1037,7 +1037,7 @@ namespace NorviRio
       // The code is cleared before the lookups so they cannot find the teacher being edited. It
       // stays empty on the item until Validated writes the accepted text.
       pSelItem.Kuerzel = "";
-      if (pItemListe.GetLehrer(Txt_Kuerzel.Text, true) != null && Txt_Kuerzel.Text != "")
+      if (pItemListe.GetLehrer(Txt_Kuerzel.Text.Trim(), true) != null && Txt_Kuerzel.Text.Trim() != "")
       {
         MessageBox.Show("Eine Lehrkraft mit diesem Kürzel existiert bereits.\nBitte geben Sie eine andere Bezeichnung ein.", "Doppelte Bezeichnung vergeben", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         // Cancelling keeps focus in the box, and row selection stays locked until a code passes.
@@ -1046,7 +1046,7 @@ namespace NorviRio
         GridV1.SelectedRow = Old_SelectedRow;
         return;
       }
-      else if (pItemListe.GetLehrer(Txt_Kuerzel.Text, false) != null && Txt_Kuerzel.Text != "")
+      else if (pItemListe.GetLehrer(Txt_Kuerzel.Text.Trim(), false) != null && Txt_Kuerzel.Text.Trim() != "")
       {
         MessageBox.Show("Eine Lehrkraft mit diesem Kürzel existiert bereits (EasyTime Unterrichtsverteilung\nunterscheidet bei Lehrkräften nicht zwischen Groß- und Kleinschreung)." +
                          "\nBitte geben Sie eine andere Bezeichnung ein.", "Doppelte Bezeichnung vergeben", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1133,11 +1133,11 @@ namespace NorviRio
     }
 
     /// <summary>
-    /// An empty field becomes "0" so Validated always has a number to parse.
+    /// An empty field or a lone minus sign becomes "0" so Validated always has a number to parse.
     /// </summary>
     private void Txt_StundenGesamt_Validating(object sender, CancelEventArgs e)
     {
-      if (Txt_StundenGesamt.Text == "")
+      if (Txt_StundenGesamt.Text == "" || Txt_StundenGesamt.Text == "-")
       {
         Txt_StundenGesamt.Text = "0";
       }
@@ -1188,7 +1188,7 @@ namespace NorviRio
 
     private void Txt_StundenAusgleich_Validating(object sender, CancelEventArgs e)
     {
-      if (Txt_StundenAusgleich.Text == "")
+      if (Txt_StundenAusgleich.Text == "" || Txt_StundenAusgleich.Text == "-")
       {
         Txt_StundenAusgleich.Text = "0";
       }
@@ -1238,7 +1238,7 @@ namespace NorviRio
 
     private void Txt_StundenAbzug1_Validating(object sender, CancelEventArgs e)
     {
-      if (Txt_StundenAbzug1.Text == "")
+      if (Txt_StundenAbzug1.Text == "" || Txt_StundenAbzug1.Text == "-")
       {
         Txt_StundenAbzug1.Text = "0";
       }
@@ -1288,7 +1288,7 @@ namespace NorviRio
 
     private void Txt_StundenAbzug2_Validating(object sender, CancelEventArgs e)
     {
-      if (Txt_StundenAbzug2.Text == "")
+      if (Txt_StundenAbzug2.Text == "" || Txt_StundenAbzug2.Text == "-")
       {
         Txt_StundenAbzug2.Text = "0";
       }
