@@ -988,7 +988,7 @@ namespace NorviRio
 
 
             // Starts at the resume index, so subjects drawn on an earlier page are not repeated.
-            for (i = anfzeile; i < uf.Count; i++) // hier wird dann die Liste nach Fächer mit Klassen aufgemacht, die unterrichtet werden
+            for (i = anfzeile > 0 ? anfzeile - 1 : 0; i < uf.Count; i++) // hier wird dann die Liste nach Fächer mit Klassen aufgemacht, die unterrichtet werden
             {
                 // A negative count means no limit. Callers that pass 0 end up negative after the
                 // header subtraction, so the list is drawn in full. A positive count admits an
@@ -1005,7 +1005,7 @@ namespace NorviRio
                 {
                     // Remember where the list was cut, so the caller can continue on the next
                     // page.
-                    anfzeile = i;
+                    anfzeile = i + 1;
                     return posy;
                 }
             }
@@ -1238,8 +1238,8 @@ namespace NorviRio
                     }
                 }
 
-                // Prt_Aktzeile is passed by ref. On return it is 0 when the teacher finished, or
-                // the index of the first subject that did not fit. A nonzero value makes the next
+                // Prt_Aktzeile is passed by ref. On return it is 0 when the teacher finished, or one
+                // more than the index of the first subject that did not fit. A nonzero value makes the next
                 // call skip the profile and reduction blocks and resume at that subject.
                 posy = ZeichneLehrerTabelleLang(pSchuljahr, pLehrer.GetLehrer(i), erm, uf,
                     Prt_G, Drucken.Fonttb, Drucken.Fontt, ownBrushBlack, ownPen,
