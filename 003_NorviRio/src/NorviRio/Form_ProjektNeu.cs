@@ -620,7 +620,10 @@ namespace NorviRio
 			for(inx=0; inx<CmbBox_Schultyp.Items.Count; inx++)
 			{
 				if(sSt == CmbBox_Schultyp.Items[inx].ToString())
+				{
+					CmbBox_Schultyp.SelectedIndex = inx;
 					return;
+				}
 			}
 			
 			// A type the selected state's template does not offer is replaced by that template's
