@@ -60,6 +60,7 @@ namespace NorviRio
 					GridV1.SelectedRow = 0;
 					GridV1.SelectedColumn = 0;
 				}
+				UpdateContols();
 			}
 		}
 		/** Prüft, ob sich die Liste geändert hat.
