@@ -421,8 +421,8 @@ namespace NorviRio
 		}
 
 		/// <summary>
-		/// Splits every table into pages before the first PrintPage call. Prt_AnzSeiten is only
-		/// ever increased here, so it is expected to be 0 on entry.
+		/// Splits every table into pages before the first PrintPage call. Prt_AnzSeiten and the
+		/// page lists are rebuilt here on every print run.
 		/// </summary>
 		private void PrintDoc_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
@@ -467,6 +467,7 @@ namespace NorviRio
 			// mm wide.
 			anzSpalSeite = (int)((Prt_mmPrintArea.Width - TabPosX0) / 
 				((deltax3)));
+			Prt_AnzSeiten = 0;
 
 
 			foreach (StundentafelInfo aInfo in mStundentafelInfoListe)
@@ -476,6 +477,7 @@ namespace NorviRio
 					aInfo.AnzSeitenX++;
 
 
+				aInfo.SeitenInhalt.Clear();
 				aInfo.AnzSeitenY = 0;
 				iTafelStartZ = 0;
 				do
