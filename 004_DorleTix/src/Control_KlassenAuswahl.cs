@@ -114,6 +114,8 @@ namespace DorleTix
 			get
 			{
 				// Ausgewählte Items prüfen
+				if (this.pAuswahl == null)
+					this.pAuswahl = new KlassenListe();
 				this.pAuswahl.Clear();
 				foreach (System.Windows.Forms.ListViewItem item in this.LstV_Liste.Items)
 				{
