@@ -113,9 +113,9 @@ namespace DorleTix
 		/// <returns>das gesuchte Fach oder null</returns>
 		public Fach GetFach(String kuerzel, String kuerzelorig, bool casesensitiv)
 		{
-			// When the flag is true, both inputs are lowercased here and the stored abbreviations
+			// When the flag is false, both inputs are lowercased here and the stored abbreviations
 			// are lowercased below before comparing.
-			if (casesensitiv == true)
+			if (casesensitiv == false)
 			{
 				kuerzel = kuerzel.ToLower();
 				kuerzelorig = kuerzelorig.ToLower();
@@ -127,7 +127,7 @@ namespace DorleTix
 			{
 				foreach (Fach f in this)
 				{
-					if (casesensitiv == true)
+					if (casesensitiv == false)
 					{
 						if (f.Kuerzel.ToLower() != kuerzel)
 							continue;
@@ -144,7 +144,7 @@ namespace DorleTix
 			{
 				foreach (Fach f in this)
 				{
-					if (casesensitiv == true)
+					if (casesensitiv == false)
 					{
 						if (f.KuerzelOriginal.ToLower() != kuerzelorig)
 							continue;
