@@ -252,9 +252,9 @@ namespace DraraVio
 
 					foreach (Lehrer DummyLehrer in sj.Lehrerliste)
 					{
-						// The teacher is matched on the possibly shortened Kuerzel, not on the
+						// The teacher is matched on the possibly shortened Kuerzel or on the
 						// original internal code.
-						if (felder[0] == DummyLehrer.Kuerzel) 
+						if (felder[0] == DummyLehrer.Kuerzel || felder[0] == DummyLehrer.KuerzelOriginal) 
 						{
 							// Aufteilen der Lehramt-Komponenten in ein Array
 							intern = felder[3];
