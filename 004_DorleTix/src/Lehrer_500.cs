@@ -86,8 +86,8 @@ namespace DorleTix
 		/// <returns>der gesuchte Lehrer oder null</returns>
 		public Lehrer GetLehrer(string kuerzel, string kuerzelorig, bool casesensitiv)
 		{
-			// Wie FaecherListe.GetFach: bei true wird beides klein geschrieben verglichen.
-			if (casesensitiv == true)
+			// Wie FaecherListe.GetFach: bei false wird beides klein geschrieben verglichen.
+			if (casesensitiv == false)
 			{
 				kuerzel = kuerzel.ToLower();
 				kuerzelorig = kuerzelorig.ToLower();
@@ -97,7 +97,7 @@ namespace DorleTix
 			{
 				foreach (Lehrer l in this)
 				{
-					if ((casesensitiv ? l.Kuerzel.ToLower() : l.Kuerzel) == kuerzel)
+					if ((casesensitiv ? l.Kuerzel : l.Kuerzel.ToLower()) == kuerzel)
 					{
 						return l;
 					}
@@ -107,7 +107,7 @@ namespace DorleTix
 			{
 				foreach (Lehrer l in this)
 				{
-					if ((casesensitiv ? l.KuerzelOriginal.ToLower() : l.KuerzelOriginal) == kuerzelorig)
+					if ((casesensitiv ? l.KuerzelOriginal : l.KuerzelOriginal.ToLower()) == kuerzelorig)
 					{
 						return l;
 					}
