@@ -1120,7 +1120,7 @@ namespace NorviRio
 			{
 				case 1:
                     SelneLin.Validating.PassFloat(ref wert);
-                    if (wert == "") wert = "0";
+                    if (wert == "" || wert == "-") wert = "0";
 					break;
 				case 2:
                     SelneLin.Validating.PassInt(ref wert);

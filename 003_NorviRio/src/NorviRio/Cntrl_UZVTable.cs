@@ -1610,8 +1610,8 @@ namespace NorviRio
 				{
 					string content = TxtBox_EditBox.Text;
 					SelneLin.Validating.PassFloat(ref content);
-					// An emptied field counts as 0 hours.
-					if (content == "")
+					// An emptied field or a lone minus sign counts as 0 hours.
+					if (content == "" || content == "-")
 					{
 						content = "0";
 					}
