@@ -999,7 +999,7 @@ namespace NorviRio
             // The first lookup reports an exact duplicate. The second catches names that differ
             // only in case, and each has its own message. An empty name is allowed here; the
             // closing handler deals with it.
-            if (pItemListe.GetKlasse(Txt_Name.Text, true) != null && Txt_Name.Text != "")
+            if (pItemListe.GetKlasse(Txt_Name.Text.Trim(), true) != null && Txt_Name.Text.Trim() != "")
             {
                 MessageBox.Show("Eine Klasse mit diesem Namen existiert bereits.\n" +
                     "Bitte geben Sie eine andere Bezeichnung ein.", "Doppelte Bezeichnung vergeben",
@@ -1011,7 +1011,7 @@ namespace NorviRio
                 return;
             }
 
-            if (pItemListe.GetKlasse(Txt_Name.Text, false) != null && Txt_Name.Text != "")
+            if (pItemListe.GetKlasse(Txt_Name.Text.Trim(), false) != null && Txt_Name.Text.Trim() != "")
             {
                 MessageBox.Show("Eine Klasse mit diesem Namen existiert bereits (EasyTime Unterrichtsverteilung\n" +
                     "unterscheidet bei Klassen nicht zwischen Groß- und Kleinschreung).\n" +

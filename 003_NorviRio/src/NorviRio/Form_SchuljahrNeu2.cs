@@ -329,10 +329,8 @@ namespace NorviRio
 			} // bei Srtring.empty
 			else
 			{
-				// The duplicate lookup uses the raw text but the stored name is trimmed, so a name
-				// with leading or trailing spaces can pass this check and still equal an existing
-				// name once trimmed.
-				if(this.mSchuljahre.GetSchuljahr(CmbBox_Name.Text, false) != null)
+				// The duplicate lookup uses the trimmed text, as the stored name is trimmed.
+				if(this.mSchuljahre.GetSchuljahr(CmbBox_Name.Text.Trim(), false) != null)
 				{
 					MessageBox.Show("Dieses Schuljahr existiert bereits.\n" +
 						"Sie können es nicht noch einmal anlegen.",
