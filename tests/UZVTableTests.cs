@@ -107,6 +107,20 @@ namespace Tests
 				Assert.Equal(1f, Uzv(form, "6aD").StundenKorrektur);
 				Assert.Equal("1", Rest(form, "HOF"));
 				Assert.True(F.Feld<bool>(form, "bChanged"));
+				// ein einzelnes Minus zählt als 0 Stunden
+				F.Feld<TextBox>(tabelle, "TxtBox_EditBox").Text = "-";
+				Klicke(form, "8a", "M", false);
+				zelle = Position(form, "7a", "M", false);
+				Assert.Equal("0", Zelle(form, zelle[0], zelle[1]).Text1);
+				// im kleineren Fenster 3 Stunden eintippen, die Zeile unter die Kopfzeilen blättern, weiterklicken: die Eingabe zählt
+				F.Feld<TextBox>(tabelle, "TxtBox_EditBox").Text = "3";
+				form.Height -= 300;
+				Application.DoEvents();
+				tabelle.VScrollbarValue = 4;
+				F.Aufruf(tabelle, "VScrollBar_Scroll", F.Feld<VScrollBar>(tabelle, "VScrollBar"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 4));
+				Assert.False(F.Feld<TextBox>(tabelle, "TxtBox_EditBox").Visible);
+				Klicke(form, "5a", "SP", false);
+				Assert.Equal(3f, Jahr(form).GetUZVStundenzahl(Uzv(form, "8aM")));
 			}
 		}
 
