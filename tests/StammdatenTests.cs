@@ -220,6 +220,8 @@ namespace Tests
 					kuerzel.Text = "NEU";
 					Tippe(Feld<TextBox>(d, "Txt_Langname"), "Neumann");
 					Tippe(Feld<TextBox>(d, "Txt_StundenGesamt"), "24");
+					// ein einzelnes Minus zählt als 0
+					Tippe(Feld<TextBox>(d, "Txt_StundenAusgleich"), "-");
 					Tippe(Feld<TextBox>(d, "Txt_StundenAbzug1"), "2");
 					Assert.True(faecher.Focus());
 					faecher.Items[0].Checked = true;
@@ -259,6 +261,7 @@ namespace Tests
 					Waehle(Feld<ComboBox>(d, "CmbBox_JahrgangsstufeBis"), "6");
 					Assert.Equal(" Jgs 6", tafel.getHeader(4));
 					TippeInZelle(tafel, 1, 0, "4");
+					TippeInZelle(tafel, 1, 1, "-");
 					// Jahrgang 5 hat Stunden: die Rückfrage erscheint, "Löschen" nimmt ihn heraus
 					Assert.True(MainFormFixture.MitDialog<Form_StundentafelnMsg_1>(() => Waehle(Feld<ComboBox>(d, "CmbBox_JahrgangsstufeVon"), "6"),
 						m => Feld<Button>(m, "But_OK").PerformClick()));
@@ -377,12 +380,36 @@ namespace Tests
 					Druecke(Feld<Button>(d, "But_Neu"));
 					// Bayern: je Jahrgang auch die Art des Fachs
 					Assert.Equal(5, Feld<DSGridView1>(d, "GridV1_Tafel").GridSize.Width);
+					// ein Leerzeichen am Ende macht den Namen nicht neu
+					Assert.Equal(new[] { "Doppelte Bezeichnung vergeben: Eine Stundentafel mit diesem Namen existiert bereits.\nBitte geben Sie eine andere Bezeichnung ein." },
+						MainFormFixture.Meldungen(() => { Tippe(Feld<TextBox>(d, "Txt_Name"), "RS "); Druecke(Feld<Button>(d, "But_Schliessen")); }));
 					List<string> meldungen = MainFormFixture.Meldungen(() => { Tippe(Feld<TextBox>(d, "Txt_Name"), "rs"); Druecke(Feld<Button>(d, "But_Schliessen")); });
 					Assert.StartsWith("Doppelte Bezeichnung vergeben: Eine Stundentafel mit diesem Namen existiert bereits (", meldungen.Single());
 					Feld<TextBox>(d, "Txt_Name").Text = "Förder";
 					Druecke(Feld<Button>(d, "But_Schliessen"));
 				});
 				Assert.Equal(2, Feld<Schuljahr>(form, "SchuljahrAkt").Stundentafelliste.Count);
+
+				Bediene<Form_Lehrer2>(() => Menue(form, "MItem_StammLehrer"), d =>
+				{
+					SchliesseHinweis(d);
+					Druecke(Feld<Button>(d, "But_Neu"));
+					Assert.Equal(new[] { "Doppelte Bezeichnung vergeben: Eine Lehrkraft mit diesem Kürzel existiert bereits.\nBitte geben Sie eine andere Bezeichnung ein." },
+						MainFormFixture.Meldungen(() => { Tippe(Feld<TextBox>(d, "Txt_Kuerzel"), "BRA "); Druecke(Feld<Button>(d, "But_Schliessen")); }));
+					Tippe(Feld<TextBox>(d, "Txt_Kuerzel"), "BRB");
+					Druecke(Feld<Button>(d, "But_Schliessen"));
+				});
+				Bediene<Form_KLassen2>(() => Menue(form, "MItem_StammKlassen"), d =>
+				{
+					SchliesseHinweis(d);
+					Druecke(Feld<Button>(d, "But_Neu"));
+					Assert.Equal(new[] { "Doppelte Bezeichnung vergeben: Eine Klasse mit diesem Namen existiert bereits.\nBitte geben Sie eine andere Bezeichnung ein." },
+						MainFormFixture.Meldungen(() => { Tippe(Feld<TextBox>(d, "Txt_Name"), "5a "); Druecke(Feld<Button>(d, "But_Schliessen")); }));
+					Tippe(Feld<TextBox>(d, "Txt_Name"), "5b");
+					Druecke(Feld<Button>(d, "But_Schliessen"));
+				});
+				Assert.NotNull(Feld<Schuljahr>(form, "SchuljahrAkt").Lehrerliste.GetLehrer("BRB", true));
+				Assert.NotNull(Feld<Schuljahr>(form, "SchuljahrAkt").Klassenliste.GetKlasse("5b", true));
 
 				Bediene<Form_Umbenennen>(() => Menue(form, "MItem_StammUmbenennen"), d =>
 				{
