@@ -292,6 +292,18 @@ namespace Tests
 				}));
 				Assert.Contains("keine Auswahl", Assert.Single(meldungen));
 			}
+			// ein neues Projekt ohne Klassen: die Unterrichtsverteilung hat nichts zu drucken und sagt es
+			using (Form_Main form = Starte())
+			{
+				MitDialog<Form_ProjektNeu>(() => Klicke(Feld<Control>(form, "PBox_SB_NeuesProjekt")), d => Feld<Button>(d, "But_OK").PerformClick());
+				List<string> meldungen = Meldungen(() => MitDialog<Form_Druckauswahl>(() => Feld<MenuItem>(form, "MItem_BerichteDrucken").PerformClick(), d =>
+				{
+					Feld<RadioButton>(d, "RBut_Uzv").Checked = true;
+					Feld<Button>(d, "But_Drucken").PerformClick();
+					d.Close();
+				}));
+				Assert.Contains("keine Auswahl", Assert.Single(meldungen));
+			}
 		}
 	}
 }
