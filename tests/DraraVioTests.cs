@@ -92,10 +92,11 @@ public class DraraVioTests : IDisposable
 	{
 		string beispiele = Beispiele("SchiLD");
 		Schuljahr sj = ImportSchiLD(Pfade(beispiele, "Faecher.dat", "lehrkraefte.dat", "LehrkraefteLehraemter.dat", "LehrkraefteSonderzeiten.dat", "Klassen.dat"));
-		// Ein Kürzel über fünf Zeichen wird gekürzt, Lehrbefähigungen kommen über das Statistikkürzel.
+		// Ein Kürzel über fünf Zeichen wird gekürzt, auch das einer Lehrkraft, deren Lehrbefähigungen unter dem alten
+		// Kürzel stehen; sie kommen über das Statistikkürzel.
 		Assert.Equal("D=Deutsch/D; M=Mathematik/M; SP=Sport/SP; Info_1=Informatik/IF", Faecher(sj));
 		// Pflichtstunden mit Punkt oder Komma; Minder- minus Mehrleistung als Ermäßigung, Anrechnung als Abzug 2
-		Assert.Equal("MÜL=Jörg Müller (Dr./männlich) 25,5-1-0 [D,M]; BÄR=Sünje Bär (/weiblich) 12,5-0-2 [SP,D,Info_1]", Lehrer(sj));
+		Assert.Equal("MÜL=Jörg Müller (Dr./männlich) 25,5-1-0 [D,M]; BÄR=Sünje Bär (/weiblich) 12,5-0-2 [SP,D,Info_1]; SCHM_1=Eva Schmidt (/weiblich) 20-0-0 [M]", Lehrer(sj));
 		Assert.Equal(new DateTime(1970, 5, 3), sj.Lehrerliste.GetLehrer(0).GebdatNatuerlich);
 		Assert.Equal("5a||0|05||MÜL/; 5b||0|05||BÄR/", Klassen(sj));
 
