@@ -5,8 +5,8 @@
 # UZV_Environment.ReadFromRegistry liest. Ein Argument (eine Projektdatei) wird durchgereicht.
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
-PROG="$ROOT/003_NorviRio/bin/Debug/net48"
-[ -f "$PROG/DS_Uzv.exe" ] || dotnet build "$ROOT/003_NorviRio/DS_Uzv.csproj"
+PROG="$ROOT/NorviRio/bin/Debug/net48"
+[ -f "$PROG/DS_Uzv.exe" ] || dotnet build "$ROOT/NorviRio/DS_Uzv.csproj"
 # Help.ShowHelp startet unter Mono den Hilfebetrachter in MONO_HELP_VIEWER: hier der Ersatz aus stubs/HelpViewer.
 VIEWER="$ROOT/stubs/HelpViewer/bin/Debug/net48/HelpViewer.exe"
 [ -f "$VIEWER" ] || dotnet build "$ROOT/stubs/HelpViewer/HelpViewer.csproj"

@@ -1,5 +1,5 @@
 // Ersatz (stand-in) für die Aufzählungen der fremden Windows-Bibliothek Microsoft.Win32.Security.
-// Enthält nur die Namen, die 008_InstFA verwendet; die Werte sind eigene.
+// Enthält nur die Namen, die InstFA verwendet; die Werte sind eigene.
 using System;
 
 namespace Microsoft.Win32.Security
