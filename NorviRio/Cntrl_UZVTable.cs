@@ -350,11 +350,11 @@ namespace NorviRio
             pCols = new List<UZVCol>();
 			// A 1x1 placeholder grid so pCells is never null before the first UpdateGrid.
 			pCells = new UZVCell[1, 1];
-            UZVRow item = new UZVRow();
-			pRows.Add(item);
-			UZVCol item2 = new UZVCol();
-			pCols.Add(item2);
-			UZVCell uZVCell = (pCells[0, 0] = new UZVCell());
+            UZVRow platzhalterZeile = new UZVRow();
+			pRows.Add(platzhalterZeile);
+			UZVCol platzhalterSpalte = new UZVCol();
+			pCols.Add(platzhalterSpalte);
+			UZVCell platzhalterZelle = (pCells[0, 0] = new UZVCell());
 			bQuestionMarkRed = false;
 		}
 
@@ -483,8 +483,8 @@ namespace NorviRio
 		{
 			int x = 0;
 			int y = 0;
-			int num = 0;
-			int num2 = 0;
+			int breite = 0;
+			int hoehe = 0;
 			Graphics graphics = e.Graphics;
 			Pen headerlinePen = sHeaderlinePen1;
 			Pen headerlinePen2 = sHeaderlinePen2;
@@ -496,25 +496,25 @@ namespace NorviRio
 			{
 				for (int i = 0; i < mAnzFronter; i++)
 				{
-					num += pCols[i].Width;
+					breite += pCols[i].Width;
 				}
 				for (int j = 0; j < mAnzHeader; j++)
 				{
-					num2 += pRows[j].Height;
+					hoehe += pRows[j].Height;
 				}
 				// Sizes the corner panel to cover the fixed header-by-fronter block. It needs the
 				// three header rows and two fronter columns that UpdateGrid builds.
-				Pnl_Corner.Width = num + 1;
-				Pnl_Corner.Height = num2 + 1;
-				graphics.DrawLine(headerlinePen, 0, num2, num, num2);
-				graphics.DrawLine(headerlinePen, num, 0, num, num2);
-				num = pCols[0].Width;
-				num2 = pRows[0].Height + pRows[1].Height;
-				graphics.DrawLine(headerlinePen, 0, num2, num, num2);
-				graphics.DrawLine(headerlinePen, num, 0, num, num2);
+				Pnl_Corner.Width = breite + 1;
+				Pnl_Corner.Height = hoehe + 1;
+				graphics.DrawLine(headerlinePen, 0, hoehe, breite, hoehe);
+				graphics.DrawLine(headerlinePen, breite, 0, breite, hoehe);
+				breite = pCols[0].Width;
+				hoehe = pRows[0].Height + pRows[1].Height;
+				graphics.DrawLine(headerlinePen, 0, hoehe, breite, hoehe);
+				graphics.DrawLine(headerlinePen, breite, 0, breite, hoehe);
 				// A diagonal across column 0 and header rows 0-1 separates the "Klassen" and
 				// "Fächer" labels.
-				graphics.DrawLine(headerlinePen2, 0, 0, num, num2);
+				graphics.DrawLine(headerlinePen2, 0, 0, breite, hoehe);
 				text1Brush.Color = pCells[0, 0].Text1Color;
 				graphics.DrawString(pCells[0, 0].Text1, pCells[0, 0].Font1, text1Brush, x + pCols[0].XOffsetText, y + pRows[0].YOffsetText, format);
 				y += pRows[0].Height;
@@ -530,10 +530,10 @@ namespace NorviRio
 		{
 			base.OnPaint(e);
 			Graphics graphics = e.Graphics;
-			Color color = SystemColors.Window;
-			Color color2 = SystemColors.Control;
-			Color color3 = SystemColors.ControlDark;
-			Color color4 = SystemColors.ControlDarkDark;
+			Color colorWindow = SystemColors.Window;
+			Color colorControl = SystemColors.Control;
+			Color colorDark = SystemColors.ControlDark;
+			Color colorDarkDark = SystemColors.ControlDarkDark;
 			// The brushes are static and shared. Their colours are reset on every paint because
 			// cell drawing changes them.
 			SolidBrush text1Brush = sText1Brush;
@@ -553,220 +553,220 @@ namespace NorviRio
 			try
 			{
 				int i = 0;
-				int num = 1;
+				int farbband = 1;
 				for (; i < pRows.Count && pRows[i].IsType(UZVContentType.Header); i++)
 				{
 				}
-				int num2 = mAnzHeader;
-				int num3 = 2;
-				int num4 = num2;
-				int num5 = num2;
-				for (int j = num2; j < pRows.Count; j++)
+				int anzHeader = mAnzHeader;
+				int anzFronter = 2;
+				int ersteZeile = anzHeader;
+				int endeZeile = anzHeader;
+				for (int zeile = anzHeader; zeile < pRows.Count; zeile++)
 				{
-					if (pRows[j].YPos + (float)pRows[j].Height < 0f)
+					if (pRows[zeile].YPos + (float)pRows[zeile].Height < 0f)
 					{
-						num4++;
+						ersteZeile++;
 					}
-					num5++;
-					if (pRows[j].YPos > (float)Height)
+					endeZeile++;
+					if (pRows[zeile].YPos > (float)Height)
 					{
 						break;
 					}
 				}
-				int num6 = num3;
-				int num7 = num3;
-				for (int k = num3; k < pCols.Count; k++)
+				int ersteSpalte = anzFronter;
+				int endeSpalte = anzFronter;
+				for (int spalte = anzFronter; spalte < pCols.Count; spalte++)
 				{
-					if (pCols[k].XPos + (float)pCols[k].Width < 100f)
+					if (pCols[spalte].XPos + (float)pCols[spalte].Width < 100f)
 					{
-						num6++;
+						ersteSpalte++;
 					}
-					num7++;
-					if (pCols[k].XPos > (float)Width)
+					endeSpalte++;
+					if (pCols[spalte].XPos > (float)Width)
 					{
 						break;
 					}
 				}
 				for (; i < pRows.Count; i++)
 				{
-					UZVRow uZVRow = pRows[i];
-					float num8 = uZVRow.Height;
-					graphics.FillRectangle(backgroundBrush, 100, (int)uZVRow.YPos, Width - 100, uZVRow.Height);
+					UZVRow row = pRows[i];
+					float zeilenHoehe = row.Height;
+					graphics.FillRectangle(backgroundBrush, 100, (int)row.YPos, Width - 100, row.Height);
 					// The fill above uses the current colour. It is switched only after the last
 					// row of a subject (Folgezeilen 0), so all rows of one subject share a band
 					// and subjects alternate.
-					if (uZVRow.Folgezeilen == 0)
+					if (row.Folgezeilen == 0)
 					{
-						if (num == 1)
+						if (farbband == 1)
 						{
 							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StdZelle_2_BG];
-							num++;
+							farbband++;
 						}
 						else
 						{
 							backgroundBrush.Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StdZelle_1_BG];
-							num--;
+							farbband--;
 						}
 					}
 				}
 				// Shows the hint text when no content row or column falls in view, as when only
 				// the header rows and fronter columns exist.
-				if (num4 == num5 || num6 == num7)
+				if (ersteZeile == endeZeile || ersteSpalte == endeSpalte)
 				{
 					Font font = new Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
 					graphics.DrawString("Zur Zeit ist kein Projekt geöffnet.\n\nUm fortzufahren, legen Sie bitte entweder ein neues Projekt an\noder öffnen Sie ein bereits vorhandenes Projekt.\n\nSie finden die Befehle dazu entweder in der Symbolleiste ganz links oder\nim Menü 'Datei'.", font, text1Brush, pCols[1].XPos + 50f, pRows[1].YPos + 50f);
 				}
 				else
 				{
-					for (int l = num4; l < num5; l++)
+					for (int zeile = ersteZeile; zeile < endeZeile; zeile++)
 					{
-						for (int m = num6; m < num7; m++)
+						for (int spalte = ersteSpalte; spalte < endeSpalte; spalte++)
 						{
-							if (pCells[l, m].IsType(UZVContentType.Hervorhebung))
+							if (pCells[zeile, spalte].IsType(UZVContentType.Hervorhebung))
 							{
-								backgroundBrush.Color = pCells[l, m].BackColor1;
-								graphics.FillRectangle(backgroundBrush, pCols[m].XPos, pRows[l].YPos, pCols[m].Width, pRows[l].Height);
+								backgroundBrush.Color = pCells[zeile, spalte].BackColor1;
+								graphics.FillRectangle(backgroundBrush, pCols[spalte].XPos, pRows[zeile].YPos, pCols[spalte].Width, pRows[zeile].Height);
 								// A cell that is both coupled and grouped gets BackColor2 as a
 								// lower-right triangle over BackColor1, so both states show at
 								// once.
-								if ((pCells[l, m].IsType(UZVContentType.Kopplung) && pCells[l, m].IsType(UZVContentType.Gruppierung)) || (pCells[l, m].IsType(UZVContentType.KopplungZiel) && pCells[l, m].IsType(UZVContentType.Gruppierung)))
+								if ((pCells[zeile, spalte].IsType(UZVContentType.Kopplung) && pCells[zeile, spalte].IsType(UZVContentType.Gruppierung)) || (pCells[zeile, spalte].IsType(UZVContentType.KopplungZiel) && pCells[zeile, spalte].IsType(UZVContentType.Gruppierung)))
 								{
-                                    PointF[] points = new PointF[3]
+                                    PointF[] dreieck = new PointF[3]
                                     {
-                                        new PointF(pCols[m].XPos, pRows[l].YPos + pRows[l].Height),
-                                        new PointF(pCols[m].XPos + pCols[m].Width, pRows[l].YPos + pRows[l].Height),
-                                        new PointF(pCols[m].XPos + pCols[m].Width, pRows[l].YPos)
+                                        new PointF(pCols[spalte].XPos, pRows[zeile].YPos + pRows[zeile].Height),
+                                        new PointF(pCols[spalte].XPos + pCols[spalte].Width, pRows[zeile].YPos + pRows[zeile].Height),
+                                        new PointF(pCols[spalte].XPos + pCols[spalte].Width, pRows[zeile].YPos)
                                     };
-									backgroundBrush.Color = pCells[l, m].BackColor2;
-									graphics.FillPolygon(backgroundBrush, points);
+									backgroundBrush.Color = pCells[zeile, spalte].BackColor2;
+									graphics.FillPolygon(backgroundBrush, dreieck);
 								}
 							}
-							text1Brush.Color = pCells[l, m].Text1Color;
-                            RectangleF layoutRectangle = new RectangleF(pCols[m].XPos + pCols[m].XOffsetText, pRows[l].YPos + pRows[l].YOffsetText, pCols[m].Width - pCols[m].XOffsetText, pRows[l].Height - pRows[l].YOffsetText);
-							graphics.DrawString(pCells[l, m].Text1, pCells[l, m].Font1, text1Brush, layoutRectangle, format);
-							if (pCells[l, m].Text2 != "")
+							text1Brush.Color = pCells[zeile, spalte].Text1Color;
+                            RectangleF text1Rect = new RectangleF(pCols[spalte].XPos + pCols[spalte].XOffsetText, pRows[zeile].YPos + pRows[zeile].YOffsetText, pCols[spalte].Width - pCols[spalte].XOffsetText, pRows[zeile].Height - pRows[zeile].YOffsetText);
+							graphics.DrawString(pCells[zeile, spalte].Text1, pCells[zeile, spalte].Font1, text1Brush, text1Rect, format);
+							if (pCells[zeile, spalte].Text2 != "")
 							{
-								text1Brush.Color = pCells[l, m].Text2Color;
-                                SizeF sizeF = graphics.MeasureString(pCells[l, m].Text2, pCells[l, m].Font2);
-                                RectangleF layoutRectangle2 = new RectangleF(pCols[m].XPos + pCols[m].Width - sizeF.Width, pRows[l].YPos + pRows[l].YOffsetText, sizeF.Width, pRows[l].Height - pRows[l].YOffsetText);
-								graphics.DrawString(pCells[l, m].Text2, pCells[l, m].Font2, text1Brush, layoutRectangle2, format);
+								text1Brush.Color = pCells[zeile, spalte].Text2Color;
+                                SizeF text2Groesse = graphics.MeasureString(pCells[zeile, spalte].Text2, pCells[zeile, spalte].Font2);
+                                RectangleF text2Rect = new RectangleF(pCols[spalte].XPos + pCols[spalte].Width - text2Groesse.Width, pRows[zeile].YPos + pRows[zeile].YOffsetText, text2Groesse.Width, pRows[zeile].Height - pRows[zeile].YOffsetText);
+								graphics.DrawString(pCells[zeile, spalte].Text2, pCells[zeile, spalte].Font2, text1Brush, text2Rect, format);
 							}
 						}
 					}
-					float num9 = pRows[num2].YPos;
-					float num8 = pRows[pRows.Count - 1].YPos + pRows[pRows.Count - 1].Height;
-					for (int n = num6; n < num7; n++)
+					float inhaltOben = pRows[anzHeader].YPos;
+					float inhaltUnten = pRows[pRows.Count - 1].YPos + pRows[pRows.Count - 1].Height;
+					for (int spalte = ersteSpalte; spalte < endeSpalte; spalte++)
 					{
 						// A line after each odd column, i.e. after each teacher column, separates
 						// one class from the next.
-						if (n % 2 == 1)
+						if (spalte % 2 == 1)
 						{
-							graphics.DrawLine(contentlinePen, pCols[n].XPos + (float)pCols[n].Width, num9, pCols[n].XPos + (float)pCols[n].Width, num8);
+							graphics.DrawLine(contentlinePen, pCols[spalte].XPos + (float)pCols[spalte].Width, inhaltOben, pCols[spalte].XPos + (float)pCols[spalte].Width, inhaltUnten);
 						}
 					}
 				}
 				// Fronter and header backgrounds are painted after the cells. This covers scrolled
 				// content and keeps those areas fixed.
 				i = 0;
-				float num10 = BorderOffset;
+				float breite = BorderOffset;
 				for (; i < pCols.Count && pCols[i].IsType(UZVContentType.Fronter); i++)
 				{
-					num10 += (float)pCols[i].Width;
+					breite += (float)pCols[i].Width;
 				}
-				graphics.FillRectangle(SystemBrushes.Control, 0, 0, (int)num10, Height);
-				float num11 = num10 + 1f;
-				num10 = 0f;
+				graphics.FillRectangle(SystemBrushes.Control, 0, 0, (int)breite, Height);
+				float iconX = breite + 1f;
+				breite = 0f;
 				for (; i < pCols.Count && pCols[i].IsType(UZVContentType.Aufklappicon); i++)
 				{
-					num10 += (float)pCols[i].Width;
+					breite += (float)pCols[i].Width;
 				}
-				graphics.FillRectangle(SystemBrushes.Control, (int)num11, 0, (int)num10, Height);
+				graphics.FillRectangle(SystemBrushes.Control, (int)iconX, 0, (int)breite, Height);
 				i = 0;
-				float num18 = BorderOffset;
+				float headerUnten = BorderOffset;
 				for (; i < pRows.Count && pRows[i].IsType(UZVContentType.Header); i++)
 				{
-					num18 += (float)pRows[i].Height;
+					headerUnten += (float)pRows[i].Height;
 				}
-				graphics.FillRectangle(SystemBrushes.Control, 0, 0, Width, (int)num18);
-				float num12 = BorderOffset;
-				float num13 = BorderOffset;
+				graphics.FillRectangle(SystemBrushes.Control, 0, 0, Width, (int)headerUnten);
+				float headerY = BorderOffset;
+				float fronterX = BorderOffset;
 				text1Brush.Color = pCells[0, 0].Text1Color;
-				for (int num14 = 0; num14 < num2; num14++)
+				for (int zeile = 0; zeile < anzHeader; zeile++)
 				{
-					for (int num15 = num3; num15 < pCols.Count; num15++)
+					for (int spalte = anzFronter; spalte < pCols.Count; spalte++)
 					{
-						if (pCells[num14, num15].Bitmap != null)
+						if (pCells[zeile, spalte].Bitmap != null)
 						{
-							PointF location = new PointF(pCols[num15].XPos + pCols[num15].XOffsetImg, num12 + pRows[num14].YOffsetImg);
-							graphics.DrawImage(pCells[num14, num15].Bitmap, location);
+							PointF location = new PointF(pCols[spalte].XPos + pCols[spalte].XOffsetImg, headerY + pRows[zeile].YOffsetImg);
+							graphics.DrawImage(pCells[zeile, spalte].Bitmap, location);
 							continue;
 						}
-						float width;
+						float textBreite;
 						// In header row 0 the class name sits in the hours column and also gets
 						// the width of the teacher column, so it spans both columns of the class.
-						if (num14 == 0 && num15 % 2 == 0)
+						if (zeile == 0 && spalte % 2 == 0)
 						{
-							width = (float)pCols[num15].Width + (float)pCols[num15 + 1].Width - (float)pCols[num15].XOffsetText;
+							textBreite = (float)pCols[spalte].Width + (float)pCols[spalte + 1].Width - (float)pCols[spalte].XOffsetText;
 						}
 						else
 						{
-							width = (float)pCols[num15].Width - (float)pCols[num15].XOffsetText;
+							textBreite = (float)pCols[spalte].Width - (float)pCols[spalte].XOffsetText;
 						}
-						RectangleF layoutRectangle3 = new RectangleF(pCols[num15].XPos + pCols[num15].XOffsetText, num12 + pRows[num14].YOffsetText, width, pRows[num14].Height - pRows[num14].YOffsetText);
-						text1Brush.Color = pCells[num14, num15].Text1Color;
-						graphics.DrawString(pCells[num14, num15].Text1, pCells[num14, num15].Font1, text1Brush, layoutRectangle3, format);
+						RectangleF headerRect = new RectangleF(pCols[spalte].XPos + pCols[spalte].XOffsetText, headerY + pRows[zeile].YOffsetText, textBreite, pRows[zeile].Height - pRows[zeile].YOffsetText);
+						text1Brush.Color = pCells[zeile, spalte].Text1Color;
+						graphics.DrawString(pCells[zeile, spalte].Text1, pCells[zeile, spalte].Font1, text1Brush, headerRect, format);
 					}
-					num12 += (float)pRows[num14].Height;
+					headerY += (float)pRows[zeile].Height;
 				}
-				num18 = (float)pRows[num2 - 1].YPos + pRows[num2 - 1].Height;
-				for (int num16 = num3; num16 < pCols.Count; num16++)
+				headerUnten = (float)pRows[anzHeader - 1].YPos + pRows[anzHeader - 1].Height;
+				for (int spalte = anzFronter; spalte < pCols.Count; spalte++)
 				{
-					if (num16 % 2 == 1)
+					if (spalte % 2 == 1)
 					{
-						graphics.DrawLine(headerlinePen, pCols[num16].XPos + (float)pCols[num16].Width, 0f, pCols[num16].XPos + (float)pCols[num16].Width, (float)num18);
-					}
-				}
-				num12 = BorderOffset + pRows[0].Height + pRows[1].Height;
-				graphics.DrawLine(headerlinePen, 0f, num12, (float)pCols[pCols.Count - 1].XPos + (float)pCols[pCols.Count - 1].Width, num12);
-				num12 += (float)pRows[2].Height;
-				graphics.DrawLine(headerlinePen, 0f, num12, (float)pCols[pCols.Count - 1].XPos + (float)pCols[pCols.Count - 1].Width, num12);
-				num10 = BorderOffset + pCols[0].Width + pCols[1].Width;
-				for (int num17 = num2; num17 < pRows.Count; num17++)
-				{
-					text1Brush.Color = pCells[num17, 0].Text1Color;
-					graphics.DrawString(pCells[num17, 0].Text1, pCells[num17, 0].Font1, text1Brush, num13 + pCols[0].XOffsetText, pRows[num17].YPos + pRows[num17].YOffsetText, format);
-					text1Brush.Color = pCells[num17, 1].Text1Color;
-					graphics.DrawString(pCells[num17, 1].Text1, pCells[num17, 1].Font1, text1Brush, num13 + pCols[0].Width + pCols[1].XOffsetText, pRows[num17].YPos + pRows[num17].YOffsetText, format);
-					if (pRows[num17].Folgezeilen == 0)
-					{
-						graphics.DrawLine(headerlinePen, 0f, pRows[num17].YPos + pRows[num17].Height, num10, pRows[num17].YPos + pRows[num17].Height);
+						graphics.DrawLine(headerlinePen, pCols[spalte].XPos + (float)pCols[spalte].Width, 0f, pCols[spalte].XPos + (float)pCols[spalte].Width, (float)headerUnten);
 					}
 				}
-				using (Pen pen = new Pen(color, 1f))
+				headerY = BorderOffset + pRows[0].Height + pRows[1].Height;
+				graphics.DrawLine(headerlinePen, 0f, headerY, (float)pCols[pCols.Count - 1].XPos + (float)pCols[pCols.Count - 1].Width, headerY);
+				headerY += (float)pRows[2].Height;
+				graphics.DrawLine(headerlinePen, 0f, headerY, (float)pCols[pCols.Count - 1].XPos + (float)pCols[pCols.Count - 1].Width, headerY);
+				breite = BorderOffset + pCols[0].Width + pCols[1].Width;
+				for (int zeile = anzHeader; zeile < pRows.Count; zeile++)
 				{
-					using (Pen pen2 = new Pen(color2, 1f))
+					text1Brush.Color = pCells[zeile, 0].Text1Color;
+					graphics.DrawString(pCells[zeile, 0].Text1, pCells[zeile, 0].Font1, text1Brush, fronterX + pCols[0].XOffsetText, pRows[zeile].YPos + pRows[zeile].YOffsetText, format);
+					text1Brush.Color = pCells[zeile, 1].Text1Color;
+					graphics.DrawString(pCells[zeile, 1].Text1, pCells[zeile, 1].Font1, text1Brush, fronterX + pCols[0].Width + pCols[1].XOffsetText, pRows[zeile].YPos + pRows[zeile].YOffsetText, format);
+					if (pRows[zeile].Folgezeilen == 0)
 					{
-						using (Pen pen3 = new Pen(color3, 3f))
+						graphics.DrawLine(headerlinePen, 0f, pRows[zeile].YPos + pRows[zeile].Height, breite, pRows[zeile].YPos + pRows[zeile].Height);
+					}
+				}
+				using (Pen penWindow = new Pen(colorWindow, 1f))
+				{
+					using (Pen penControl = new Pen(colorControl, 1f))
+					{
+						using (Pen penDark = new Pen(colorDark, 3f))
 						{
-							using (Pen pen4 = new Pen(color4, 1f))
+							using (Pen penDarkDark = new Pen(colorDarkDark, 1f))
 							{
 								if (pBorderStyle == BorderStyle.FixedSingle)
 								{
-									graphics.DrawLine(pen4, 0, 0, Width - 1, 0);
-									graphics.DrawLine(pen4, 0, 0, 0, Height - 1);
-									graphics.DrawLine(pen4, 0, Height - 1, Width - 1, Height - 1);
-									graphics.DrawLine(pen4, Width - 1, 0, Width - 1, Height - 1);
+									graphics.DrawLine(penDarkDark, 0, 0, Width - 1, 0);
+									graphics.DrawLine(penDarkDark, 0, 0, 0, Height - 1);
+									graphics.DrawLine(penDarkDark, 0, Height - 1, Width - 1, Height - 1);
+									graphics.DrawLine(penDarkDark, Width - 1, 0, Width - 1, Height - 1);
 								}
 								else if (pBorderStyle == BorderStyle.Fixed3D)
 								{
-									graphics.DrawLine(pen3, 0, 0, Width - 1, 0);
-									graphics.DrawLine(pen4, 1, 1, Width - 2, 1);
-									graphics.DrawLine(pen3, 0, 0, 0, Height - 1);
-									graphics.DrawLine(pen4, 1, 1, 1, Height - 2);
-									graphics.DrawLine(pen, 0, Height - 1, Width - 1, Height - 1);
-									graphics.DrawLine(pen2, 1, Height - 2, Width - 2, Height - 2);
-									graphics.DrawLine(pen, Width - 1, 0, Width - 1, Height - 1);
-									graphics.DrawLine(pen2, Width - 2, 1, Width - 2, Height - 2);
+									graphics.DrawLine(penDark, 0, 0, Width - 1, 0);
+									graphics.DrawLine(penDarkDark, 1, 1, Width - 2, 1);
+									graphics.DrawLine(penDark, 0, 0, 0, Height - 1);
+									graphics.DrawLine(penDarkDark, 1, 1, 1, Height - 2);
+									graphics.DrawLine(penWindow, 0, Height - 1, Width - 1, Height - 1);
+									graphics.DrawLine(penControl, 1, Height - 2, Width - 2, Height - 2);
+									graphics.DrawLine(penWindow, Width - 1, 0, Width - 1, Height - 1);
+									graphics.DrawLine(penControl, Width - 2, 1, Width - 2, Height - 2);
 								}
 								graphics.FillRectangle(SystemBrushes.Control, VScrollBar.Left, HScrollBar.Top, VScrollBar.Width, HScrollBar.Height);
 							}
@@ -866,19 +866,19 @@ namespace NorviRio
 				// One wheel notch is a Delta of 120, so with 3 scroll lines it moves 3 units (60
 				// px). Value is kept between Minimum and Maximum-LargeChange, since setting it
 				// outside Minimum..Maximum throws.
-				int num = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-				num = VScrollBar.Value - num;
-				if (num > VScrollBar.Maximum - VScrollBar.LargeChange)
+				int neuerWert = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
+				neuerWert = VScrollBar.Value - neuerWert;
+				if (neuerWert > VScrollBar.Maximum - VScrollBar.LargeChange)
 				{
 					VScrollBar.Value = VScrollBar.Maximum - VScrollBar.LargeChange;
 				}
-				else if (num < VScrollBar.Minimum)
+				else if (neuerWert < VScrollBar.Minimum)
 				{
 					VScrollBar.Value = VScrollBar.Minimum;
 				}
 				else
 				{
-					VScrollBar.Value = num;
+					VScrollBar.Value = neuerWert;
 				}
 				AktualisierePos("y");
 				Refresh();
@@ -989,14 +989,14 @@ namespace NorviRio
 				// Scroll units are turned back into pixels in proportion. With TableWidth 1000 and
 				// Maximum 20, Value 4 shifts the columns 4*1000/20 = 200 px to the left.
 				// TableWidth here is still the one from the previous pass and is recomputed below.
-				float num = BorderOffset - (float)HScrollBar.Value * TableWidth / (float)HScrollBar.Maximum;
-				float num2 = num;
-				foreach (UZVCol pCol in pCols)
+				float x = BorderOffset - (float)HScrollBar.Value * TableWidth / (float)HScrollBar.Maximum;
+				float startX = x;
+				foreach (UZVCol col in pCols)
 				{
-					pCol.SetPos(num);
-					num += (float)pCol.Width;
+					col.SetPos(x);
+					x += (float)col.Width;
 				}
-				TableWidth = Convert.ToInt32(num - num2);
+				TableWidth = Convert.ToInt32(x - startX);
 			}
 			if (!(modus == "y" || modus == "x+y"))
 			{
@@ -1004,27 +1004,27 @@ namespace NorviRio
 			}
 			// Same for rows. TableHeight 1000 gives Maximum 50 in UpdateScrollbars, so one unit
 			// moves the rows 20 px.
-			float num3 = BorderOffset - (float)VScrollBar.Value * TableHeight / (float)VScrollBar.Maximum;
-			float num4 = num3;
-			foreach (UZVRow pRow in pRows)
+			float y = BorderOffset - (float)VScrollBar.Value * TableHeight / (float)VScrollBar.Maximum;
+			float startY = y;
+			foreach (UZVRow row in pRows)
 			{
-				pRow.SetPos(num3);
-				num3 += (float)pRow.Height;
+				row.SetPos(y);
+				y += (float)row.Height;
 			}
-			TableHeight = Convert.ToInt32(num3 - num4);
+			TableHeight = Convert.ToInt32(y - startY);
 		}
 
 		private UZVCell[,] InitialisiereTabelle(List<UZVRow> rows, List<UZVCol> cols, UZVCell[,] cells)
 		{
-			int count = rows.Count;
-			int count2 = cols.Count;
-            cells = new UZVCell[count, count2];
-			for (int i = 0; i < count; i++)
+			int anzZeilen = rows.Count;
+			int anzSpalten = cols.Count;
+            cells = new UZVCell[anzZeilen, anzSpalten];
+			for (int i = 0; i < anzZeilen; i++)
 			{
-				for (int j = 0; j < count2; j++)
+				for (int j = 0; j < anzSpalten; j++)
 				{
-					UZVCell uZVCell = new UZVCell();
-					cells[i, j] = uZVCell;
+					UZVCell zelle = new UZVCell();
+					cells[i, j] = zelle;
 				}
 			}
 			return cells;
@@ -1037,21 +1037,21 @@ namespace NorviRio
 			{
 				return;
 			}
-			UZVCol uZVCol = pCols[colindex + 1];
+			UZVCol lehrerSpalte = pCols[colindex + 1];
 			// aktion 0 toggles, 1 closes and 2 opens the teacher column to the right of the icon
 			// column; a closed column is 15 px wide. The icon sits in header row 2 of the hours
 			// column.
-			if ((uZVCol.Width == TeacherCellWidth && aktion == 0) || aktion == 1)
+			if ((lehrerSpalte.Width == TeacherCellWidth && aktion == 0) || aktion == 1)
 			{
 				pCells[2, colindex].Bitmap = new Bitmap(ColumnIconsList.Images[2]);
-				uZVCol.Width = 15;
-				uZVCol.Klappzustand = eKlappzustand.Closed;
+				lehrerSpalte.Width = 15;
+				lehrerSpalte.Klappzustand = eKlappzustand.Closed;
 			}
-			else if ((uZVCol.Width != TeacherCellWidth && aktion == 0) || aktion == 2)
+			else if ((lehrerSpalte.Width != TeacherCellWidth && aktion == 0) || aktion == 2)
 			{
 				pCells[2, colindex].Bitmap = new Bitmap(ColumnIconsList.Images[0]);
-				uZVCol.Width = TeacherCellWidth;
-				uZVCol.Klappzustand = eKlappzustand.Open;
+				lehrerSpalte.Width = TeacherCellWidth;
+				lehrerSpalte.Klappzustand = eKlappzustand.Open;
 			}
 			AktualisierePos("x");
 			if (refresh)
@@ -1062,7 +1062,7 @@ namespace NorviRio
 
 		public void UpdateGrid(eRenewTyp renew)
 		{
-			float[] array = new float[mAnzHeader];
+			float[] offeneZeilenStunden = new float[mAnzHeader];
 			RenewHeaderFronter(renew);
 			// Without a school year only header and fronter are built, so OnPaint shows the hint
 			// text.
@@ -1078,14 +1078,14 @@ namespace NorviRio
 				mSelectedColumn = -1;
 				return;
 			}
-			string text = "";
-			UZVCell uZVCell;
+			string klassenText = "";
+			UZVCell zelle;
 			KlassenListe klassenliste = mAktSchuljahr.Klassenliste;
 			FaecherListe faecherliste = mAktSchuljahr.Faecherliste;
 			StundenlistenListe stundenlistenliste = mAktSchuljahr.Stundenlistenliste;
 			Stundenliste stundenliste;
 			FachStundenListe fachStundenListe;
-			UZVListe uZVListe = mAktSchuljahr.UZVliste;
+			UZVListe uzvListe = mAktSchuljahr.UZVliste;
 			if (renew == eRenewTyp.Rows || renew == eRenewTyp.Both)
 			{
 				RenewContentRows(faecherliste);
@@ -1103,213 +1103,213 @@ namespace NorviRio
 			{
 				mSelectedColumn = -1;
 			}
-			int count = pRows.Count;
-			int count2 = pCols.Count;
-            pCells = new UZVCell[count, count2];
-            UZV uZV;
-			for (int j = 0; j < count; j++)
+			int anzZeilen = pRows.Count;
+			int anzSpalten = pCols.Count;
+            pCells = new UZVCell[anzZeilen, anzSpalten];
+            UZV uzv;
+			for (int zeile = 0; zeile < anzZeilen; zeile++)
 			{
-				for (int k = 0; k < count2; k++)
+				for (int spalte = 0; spalte < anzSpalten; spalte++)
 				{
-					uZVCell = new UZVCell();
-					pCells[j, k] = uZVCell;
+					zelle = new UZVCell();
+					pCells[zeile, spalte] = zelle;
 				}
 			}
 			pCells[0, 0].Text1 = "      Klassen";
 			pCells[1, 0].Text1 = "Fächer";
 			pCells[1, 1].Text1 = "Offene";
 			pCells[2, 1].Text1 = "Stunden";
-			for (int l = 0; l < klassenliste.Count; l++)
+			for (int klassenIndex = 0; klassenIndex < klassenliste.Count; klassenIndex++)
 			{
 				// Header text is "Name  (Lehrer / KoLehrer)", with "---" for a missing teacher.
-				text = klassenliste.GetKlasse(l).Name + "  (";
-				text = ((klassenliste.GetKlasse(l).Lehrer != null) ? (text + klassenliste.GetKlasse(l).Lehrer.Kuerzel + " / ") : (text + "--- / "));
-				text = ((klassenliste.GetKlasse(l).KoLehrer == null) ? (text + "---)") : (text + klassenliste.GetKlasse(l).KoLehrer.Kuerzel + ")"));
-				pCells[0, 2 + 2 * l].Text1 = text;
-				pCells[1, 2 + 2 * l].Text1 = "Zeit";
-				pCells[1, 3 + 2 * l].Text1 = "Lehrkräfte";
-				pCells[2, 2 + 2 * l].Bitmap = new Bitmap(ColumnIconsList.Images[0]);
-				pCells[2, 2 + 2 * l].SetType(UZVContentType.Aufklappicon);
+				klassenText = klassenliste.GetKlasse(klassenIndex).Name + "  (";
+				klassenText = ((klassenliste.GetKlasse(klassenIndex).Lehrer != null) ? (klassenText + klassenliste.GetKlasse(klassenIndex).Lehrer.Kuerzel + " / ") : (klassenText + "--- / "));
+				klassenText = ((klassenliste.GetKlasse(klassenIndex).KoLehrer == null) ? (klassenText + "---)") : (klassenText + klassenliste.GetKlasse(klassenIndex).KoLehrer.Kuerzel + ")"));
+				pCells[0, 2 + 2 * klassenIndex].Text1 = klassenText;
+				pCells[1, 2 + 2 * klassenIndex].Text1 = "Zeit";
+				pCells[1, 3 + 2 * klassenIndex].Text1 = "Lehrkräfte";
+				pCells[2, 2 + 2 * klassenIndex].Bitmap = new Bitmap(ColumnIconsList.Images[0]);
+				pCells[2, 2 + 2 * klassenIndex].SetType(UZVContentType.Aufklappicon);
 			}
 			if (faecherliste != null)
 			{
-				int num = mAnzHeader;
+				int fachZeile = mAnzHeader;
 				// Subject names go into the first row of each subject block. Each subject takes at
 				// least one row, matching the rows RenewContentRows created.
-				foreach (Fach item in faecherliste)
+				foreach (Fach fach in faecherliste)
 				{
 					if (mAktSchuljahr.Stundenlistenliste != null)
 					{
-						pCells[num, 0].Text1 = item.Kuerzel;
-						int anzahlLehrer = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(item.Kuerzel);
+						pCells[fachZeile, 0].Text1 = fach.Kuerzel;
+						int anzahlLehrer = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(fach.Kuerzel);
 						if (anzahlLehrer == 0)
 						{
 							anzahlLehrer = 1;
 						}
-						num += anzahlLehrer;
+						fachZeile += anzahlLehrer;
 					}
 				}
-				array = new float[pRows.Count];
+				offeneZeilenStunden = new float[pRows.Count];
 			}
-			for (int m = 0; m < klassenliste.Count; m++)
+			for (int klassenIndex = 0; klassenIndex < klassenliste.Count; klassenIndex++)
 			{
-				double num2 = 0.0;
-				stundenliste = stundenlistenliste.GetListe(klassenliste.GetKlasse(m).Stundenliste);
-				text = klassenliste.GetKlasse(m).Name;
+				double offeneKlassenStunden = 0.0;
+				stundenliste = stundenlistenliste.GetListe(klassenliste.GetKlasse(klassenIndex).Stundenliste);
+				klassenText = klassenliste.GetKlasse(klassenIndex).Name;
 				if (stundenliste != null)
 				{
-					int num3 = mAnzHeader;
+					int zeile = mAnzHeader;
 					fachStundenListe = stundenliste.Fachstunden;
-					for (int n = 0; n < fachStundenListe.Count; n++)
+					for (int fachIndex = 0; fachIndex < fachStundenListe.Count; fachIndex++)
 					{
-						uZV = uZVListe.GetUZV(text + fachStundenListe.GetFachStunden(n).Fachname);
-						pCells[num3, m * 2 + 2].Fach = fachStundenListe.GetFachStunden(n).Fachname;
-						pCells[num3, m * 2 + 2].Klasse = text;
-						float num4 = fachStundenListe.GetFachStunden(n).Stunden + (uZV != null ? uZV.StundenKorrektur : 0f);
+						uzv = uzvListe.GetUZV(klassenText + fachStundenListe.GetFachStunden(fachIndex).Fachname);
+						pCells[zeile, klassenIndex * 2 + 2].Fach = fachStundenListe.GetFachStunden(fachIndex).Fachname;
+						pCells[zeile, klassenIndex * 2 + 2].Klasse = klassenText;
+						float stunden = fachStundenListe.GetFachStunden(fachIndex).Stunden + (uzv != null ? uzv.StundenKorrektur : 0f);
 						// A zero total without a correction shows "--" and is not typed as
 						// Stundenzahl, so EditControl offers no editor for it.
-						if (num4 == 0f && (uZV == null || uZV.StundenKorrektur == 0f))
+						if (stunden == 0f && (uzv == null || uzv.StundenKorrektur == 0f))
 						{
-							pCells[num3, m * 2 + 2].Text1 = "--";
+							pCells[zeile, klassenIndex * 2 + 2].Text1 = "--";
 						}
 						else
 						{
-							pCells[num3, m * 2 + 2].Text1 = num4.ToString();
-							pCells[num3, m * 2 + 2].SetType(UZVContentType.Stundenzahl);
-							if (uZV != null && uZV.StundenKorrektur != 0f)
+							pCells[zeile, klassenIndex * 2 + 2].Text1 = stunden.ToString();
+							pCells[zeile, klassenIndex * 2 + 2].SetType(UZVContentType.Stundenzahl);
+							if (uzv != null && uzv.StundenKorrektur != 0f)
 							{
-								pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenKorrektur_Text];
-								pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
+								pCells[zeile, klassenIndex * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenKorrektur_Text];
+								pCells[zeile, klassenIndex * 2 + 2].Font1 = UZVCell.FontBold;
 							}
 						}
-						pCells[num3, m * 2 + 2].Fach = fachStundenListe.GetFachStunden(n).Fachname;
-						if (uZV != null)
+						pCells[zeile, klassenIndex * 2 + 2].Fach = fachStundenListe.GetFachStunden(fachIndex).Fachname;
+						if (uzv != null)
 						{
 							// A subject spans Folgezeilen+1 rows starting here. Each pass fills
-							// one teacher slot and moves num3 down one row, while the hours cell
+							// one teacher slot and moves zeile down one row, while the hours cell
 							// is filled only in the first row.
-							int num5 = pRows[num3].Folgezeilen + 1;
-							for (int num6 = 0; num6 < num5; num6++)
+							int anzLehrerZeilen = pRows[zeile].Folgezeilen + 1;
+							for (int lehrerPos = 0; lehrerPos < anzLehrerZeilen; lehrerPos++)
 							{
-								pCells[num3, m * 2 + 3].Fach = fachStundenListe.GetFachStunden(n).Fachname;
-								pCells[num3, m * 2 + 3].Klasse = text;
+								pCells[zeile, klassenIndex * 2 + 3].Fach = fachStundenListe.GetFachStunden(fachIndex).Fachname;
+								pCells[zeile, klassenIndex * 2 + 3].Klasse = klassenText;
 								// With zero hours, any assigned teacher is shown as "---".
-								if (num4 == 0f && uZV.GetLehrer(num6) != "")
+								if (stunden == 0f && uzv.GetLehrer(lehrerPos) != "")
 								{
-									pCells[num3, m * 2 + 3].Text1 = "---";
+									pCells[zeile, klassenIndex * 2 + 3].Text1 = "---";
 								}
 								else
 								{
 									// A non-empty Kopplung marks this UZV as linked to another.
 									// Both its hours and teacher cells are highlighted, and the
 									// teacher text points to the link.
-									if (uZV.Kopplung != "")
+									if (uzv.Kopplung != "")
 									{
-										if (uZV.GetLehrer(num6) != "")
+										if (uzv.GetLehrer(lehrerPos) != "")
 										{
-											pCells[num3, m * 2 + 3].Text1 = "<--- " + uZV.Kopplung;
+											pCells[zeile, klassenIndex * 2 + 3].Text1 = "<--- " + uzv.Kopplung;
 										}
-										pCells[num3, m * 2 + 3].SetType(UZVContentType.Kopplung);
-										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
-										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_Text];
-										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
-										pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
-										pCells[num3, m * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_Text];
-										pCells[num3, m * 2 + 2].Font1 = UZVCell.FontBold;
+										pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Kopplung);
+										pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Hervorhebung);
+										pCells[zeile, klassenIndex * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+										pCells[zeile, klassenIndex * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_Text];
+										pCells[zeile, klassenIndex * 2 + 3].Font1 = UZVCell.FontBold;
+										pCells[zeile, klassenIndex * 2 + 2].SetType(UZVContentType.Hervorhebung);
+										pCells[zeile, klassenIndex * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+										pCells[zeile, klassenIndex * 2 + 2].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_Text];
+										pCells[zeile, klassenIndex * 2 + 2].Font1 = UZVCell.FontBold;
 									}
 									else
 									{
-										pCells[num3, m * 2 + 3].Text1 = uZV.GetLehrer(num6);
-										if (pCells[num3, m * 2 + 3].Text1 != "")
+										pCells[zeile, klassenIndex * 2 + 3].Text1 = uzv.GetLehrer(lehrerPos);
+										if (pCells[zeile, klassenIndex * 2 + 3].Text1 != "")
 										{
-											pCells[num3, m * 2 + 3].SetType(UZVContentType.Lehrer);
+											pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Lehrer);
 										}
 										// The UZV is the target of another UZV's link, so both
 										// cells get the link colour without the arrow text.
-										if (mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uZV.Id))
+										if (mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uzv.Id))
 										{
-											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
-											pCells[num3, m * 2 + 3].SetType(UZVContentType.KopplungZiel);
-											pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
-											pCells[num3, m * 2 + 2].SetType(UZVContentType.KopplungZiel);
-											pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
+											pCells[zeile, klassenIndex * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+											pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.KopplungZiel);
+											pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Hervorhebung);
+											pCells[zeile, klassenIndex * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+											pCells[zeile, klassenIndex * 2 + 2].SetType(UZVContentType.KopplungZiel);
+											pCells[zeile, klassenIndex * 2 + 2].SetType(UZVContentType.Hervorhebung);
 										}
 									}
-									if (uZV.Gruppierung > 0)
+									if (uzv.Gruppierung > 0)
 									{
-										if (uZV.GetLehrer(num6) != "")
+										if (uzv.GetLehrer(lehrerPos) != "")
 										{
-											pCells[num3, m * 2 + 3].Text2 = mAktSchuljahr.Fachgruppenliste[uZV.Gruppierung].Name;
+											pCells[zeile, klassenIndex * 2 + 3].Text2 = mAktSchuljahr.Fachgruppenliste[uzv.Gruppierung].Name;
 										}
-										pCells[num3, m * 2 + 3].SetType(UZVContentType.Gruppierung);
-										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
-										pCells[num3, m * 2 + 3].Text2Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_Text];
-										pCells[num3, m * 2 + 3].Font2 = UZVCell.FontBold;
-										pCells[num3, m * 2 + 2].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
+										pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Gruppierung);
+										pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Hervorhebung);
+										pCells[zeile, klassenIndex * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
+										pCells[zeile, klassenIndex * 2 + 3].Text2Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_Text];
+										pCells[zeile, klassenIndex * 2 + 3].Font2 = UZVCell.FontBold;
+										pCells[zeile, klassenIndex * 2 + 2].SetType(UZVContentType.Hervorhebung);
+										pCells[zeile, klassenIndex * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
 									}
 									// For linked and grouped cells, the link colour becomes
 									// BackColor1 and the group colour BackColor2, which OnPaint
 									// draws as a triangle.
-									if (uZV.Kopplung != "" || mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uZV.Id))
+									if (uzv.Kopplung != "" || mAktSchuljahr.Kopplungsuzvliste.ContainsKey(uzv.Id))
 									{
-										if (uZV.Gruppierung > 0)
+										if (uzv.Gruppierung > 0)
 										{
-											pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
-											pCells[num3, m * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
-											pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
-											pCells[num3, m * 2 + 2].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
+											pCells[zeile, klassenIndex * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+											pCells[zeile, klassenIndex * 2 + 2].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Kopplung_BG];
+											pCells[zeile, klassenIndex * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
+											pCells[zeile, klassenIndex * 2 + 2].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Gruppierung_BG];
 										}
 									}
 									// Cells still showing "?" count as open hours. They add to the
 									// class total (header row 2, teacher column) and to the
 									// subject row total (fronter column 1).
-									if (pCells[num3, m * 2 + 3].Text1 == "?")
+									if (pCells[zeile, klassenIndex * 2 + 3].Text1 == "?")
 									{
-										num2 += num4;
-										array[num3] += num4;
+										offeneKlassenStunden += stunden;
+										offeneZeilenStunden[zeile] += stunden;
 									}
-									Lehrer lehrer = mAktSchuljahr.Lehrerliste.GetLehrer(uZV.GetLehrer(num6), isPersonalNr: true);
+									Lehrer lehrer = mAktSchuljahr.Lehrerliste.GetLehrer(uzv.GetLehrer(lehrerPos), isPersonalNr: true);
 									// A teacher who does not teach this subject takes precedence
 									// over the "?" highlight.
-									if (lehrer != null && !lehrer.UnterrichtetFach(fachStundenListe.GetFachStunden(n).Fachname))
+									if (lehrer != null && !lehrer.UnterrichtetFach(fachStundenListe.GetFachStunden(fachIndex).Fachname))
 									{
-										pCells[num3, m * 2 + 3].SetType(UZVContentType.Fachfremd);
-										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Fachfremd_Text];
-										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
+										pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Fachfremd);
+										pCells[zeile, klassenIndex * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.Fachfremd_Text];
+										pCells[zeile, klassenIndex * 2 + 3].Font1 = UZVCell.FontBold;
 									}
-									else if (bQuestionMarkRed && pCells[num3, m * 2 + 3].Text1 == "?")
+									else if (bQuestionMarkRed && pCells[zeile, klassenIndex * 2 + 3].Text1 == "?")
 									{
-										pCells[num3, m * 2 + 3].SetType(UZVContentType.Hervorhebung);
-										pCells[num3, m * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_BG];
-										pCells[num3, m * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_BG];
-										pCells[num3, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_Text];
-										pCells[num3, m * 2 + 3].Font1 = UZVCell.FontBold;
+										pCells[zeile, klassenIndex * 2 + 3].SetType(UZVContentType.Hervorhebung);
+										pCells[zeile, klassenIndex * 2 + 3].BackColor1 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_BG];
+										pCells[zeile, klassenIndex * 2 + 3].BackColor2 = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_BG];
+										pCells[zeile, klassenIndex * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.ZelleHervorh_Text];
+										pCells[zeile, klassenIndex * 2 + 3].Font1 = UZVCell.FontBold;
 									}
 								}
-								num3++;
+								zeile++;
 							}
 						}
 					}
 				}
-				pCells[2, m * 2 + 3].Text1 = num2.ToString("0.00");
-				if (num2 == 0.0)
+				pCells[2, klassenIndex * 2 + 3].Text1 = offeneKlassenStunden.ToString("0.00");
+				if (offeneKlassenStunden == 0.0)
 				{
-					pCells[2, m * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
-					pCells[2, m * 2 + 3].Font1 = UZVCell.FontBold;
+					pCells[2, klassenIndex * 2 + 3].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
+					pCells[2, klassenIndex * 2 + 3].Font1 = UZVCell.FontBold;
 				}
 			}
-			for (int num7 = mAnzHeader; num7 < array.Length; num7++)
+			for (int zeile = mAnzHeader; zeile < offeneZeilenStunden.Length; zeile++)
 			{
-				pCells[num7, 1].Text1 = array[num7].ToString("0.00");
-				if (array[num7] == 0f)
+				pCells[zeile, 1].Text1 = offeneZeilenStunden[zeile].ToString("0.00");
+				if (offeneZeilenStunden[zeile] == 0f)
 				{
-					pCells[num7, 1].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
-					pCells[num7, 1].Font1 = UZVCell.FontBold;
+					pCells[zeile, 1].Text1Color = UZV_Environment.ProgColorsUsr[UZV_Environment.ProgColorTypes.StundenzahlNull_Text];
+					pCells[zeile, 1].Font1 = UZVCell.FontBold;
 				}
 			}
 			AktualisierePos("x+y");
@@ -1325,10 +1325,10 @@ namespace NorviRio
 				pRows.Clear();
 				for (int i = 0; i < mAnzHeader; i++)
 				{
-					UZVRow uZVRow = new UZVRow();
-					uZVRow.Height = 20;
-					uZVRow.Type.Set(0, value: true);
-					pRows.Add(uZVRow);
+					UZVRow headerZeile = new UZVRow();
+					headerZeile.Height = 20;
+					headerZeile.Type.Set(0, value: true);
+					pRows.Add(headerZeile);
 				}
 			}
 			if (renew != eRenewTyp.Columns && renew != eRenewTyp.Both)
@@ -1337,14 +1337,14 @@ namespace NorviRio
 			}
 			mAnzFronter = 2;
 			pCols.Clear();
-			UZVCol uZVCol = new UZVCol();
-			uZVCol.Type.Set(1, value: true);
-			uZVCol.Width = 70;
-			pCols.Add(uZVCol);
-			uZVCol = new UZVCol();
-			uZVCol.Type.Set(2, value: true);
-			uZVCol.Width = 40;
-			pCols.Add(uZVCol);
+			UZVCol fronterSpalte = new UZVCol();
+			fronterSpalte.Type.Set(1, value: true);
+			fronterSpalte.Width = 70;
+			pCols.Add(fronterSpalte);
+			fronterSpalte = new UZVCol();
+			fronterSpalte.Type.Set(2, value: true);
+			fronterSpalte.Width = 40;
+			pCols.Add(fronterSpalte);
 		}
 
 		private void RenewContentRows(FaecherListe fliste)
@@ -1353,40 +1353,40 @@ namespace NorviRio
 			{
 				return;
 			}
-			foreach (Fach item in fliste)
+			foreach (Fach fach in fliste)
 			{
 				// Without any hour list, each subject gets a single row.
 				if (mAktSchuljahr.Stundenlistenliste != null && mAktSchuljahr.Stundenlistenliste.Count > 0)
 				{
-					int num = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(item.Kuerzel) - 1;
-					if (num < 0)
+					int maxFolgezeilen = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(fach.Kuerzel) - 1;
+					if (maxFolgezeilen < 0)
 					{
-						num = 0;
+						maxFolgezeilen = 0;
 					}
 					// Rows are created with Folgezeilen from N-1 down to 0. The first row of a
 					// subject is 20 px high, and the continuation rows are 18 px with text 2 px
 					// lower.
-					for (int num2 = num; num2 >= 0; num2--)
+					for (int folgezeilen = maxFolgezeilen; folgezeilen >= 0; folgezeilen--)
 					{
-						UZVRow item2 = new UZVRow();
-						if (num2 == num)
+						UZVRow zeile = new UZVRow();
+						if (folgezeilen == maxFolgezeilen)
 						{
-							item2.Height = 20;
+							zeile.Height = 20;
 						}
 						else
 						{
-							item2.Height = 18;
-							item2.YOffsetText = 2f;
+							zeile.Height = 18;
+							zeile.YOffsetText = 2f;
 						}
-						item2.Folgezeilen = num2;
-						item2.Klappzustand = eKlappzustand.Open;
-						pRows.Add(item2);
+						zeile.Folgezeilen = folgezeilen;
+						zeile.Klappzustand = eKlappzustand.Open;
+						pRows.Add(zeile);
 					}
 					continue;
 				}
-				UZVRow item3 = new UZVRow();
-				item3.Height = 20;
-				pRows.Add(item3);
+				UZVRow einzelZeile = new UZVRow();
+				einzelZeile.Height = 20;
+				pRows.Add(einzelZeile);
 			}
 		}
 
@@ -1396,22 +1396,22 @@ namespace NorviRio
 			{
 				return;
 			}
-			foreach (object item3 in klliste)
+			foreach (object klasse in klliste)
 			{
-				_ = (Klasse)item3;
-				UZVCol item = new UZVCol();
+				_ = (Klasse)klasse;
+				UZVCol spalte = new UZVCol();
 				// Each class adds a 30 px hours column and a teacher column of TeacherCellWidth.
 				// Class l thus owns columns 2+2l and 3+2l, which UpdateGrid and the Open/Close
 				// buttons rely on.
-				item.Width = 30;
-				item.Type.Set(3, value: true);
-				item.Type.Set(6, value: true);
-				pCols.Add(item);
-				item = new UZVCol();
-				item.Width = mTeacherCellWidth;
-				item.Type.Set(3, value: true);
-				item.Type.Set(4, value: true);
-				pCols.Add(item);
+				spalte.Width = 30;
+				spalte.Type.Set(3, value: true);
+				spalte.Type.Set(6, value: true);
+				pCols.Add(spalte);
+				spalte = new UZVCol();
+				spalte.Width = mTeacherCellWidth;
+				spalte.Type.Set(3, value: true);
+				spalte.Type.Set(4, value: true);
+				pCols.Add(spalte);
 			}
 		}
 
@@ -1495,8 +1495,8 @@ namespace NorviRio
 			{
 				return;
 			}
-			int num = mSelectedColumn;
-			int num2 = mSelectedRow;
+			int spalte = mSelectedColumn;
+			int zeile = mSelectedRow;
 			// Steps in the given direction until a cell accepts an editor, with Left and Right
 			// wrapping into the previous or next row. At the table edge it returns with the editor
 			// already closed and the selection unchanged.
@@ -1505,53 +1505,53 @@ namespace NorviRio
 				switch (dir)
 				{
 					case MoveDirection.Left:
-						if (num - 1 >= 0)
+						if (spalte - 1 >= 0)
 						{
-							num--;
+							spalte--;
 							break;
 						}
-						if (!(num2 - 1 >= 0))
+						if (!(zeile - 1 >= 0))
 						{
 							return;
 						}
-						num = pCols.Count - 1;
-						num2--;
+						spalte = pCols.Count - 1;
+						zeile--;
 						break;
 					case MoveDirection.Right:
-						if (num + 1 < pCols.Count)
+						if (spalte + 1 < pCols.Count)
 						{
-							num++;
+							spalte++;
 							break;
 						}
-						if (!(num2 + 1 < pRows.Count))
+						if (!(zeile + 1 < pRows.Count))
 						{
 							return;
 						}
-						num = 0;
-						num2++;
+						spalte = 0;
+						zeile++;
 						break;
 					case MoveDirection.Up:
-						if (!(num2 - 1 >= 0))
+						if (!(zeile - 1 >= 0))
 						{
 							return;
 						}
-						num2--;
+						zeile--;
 						break;
 					case MoveDirection.Down:
-						if (!(num2 + 1 < pRows.Count))
+						if (!(zeile + 1 < pRows.Count))
 						{
 							return;
 						}
-						num2++;
+						zeile++;
 						break;
 				}
-				if (beginEdit(num, num2))
+				if (beginEdit(spalte, zeile))
 				{
 					break;
 				}
 			}
-			mSelectedColumn = num;
-			mSelectedRow = num2;
+			mSelectedColumn = spalte;
+			mSelectedRow = zeile;
 			showEditCell(mSelectedColumn, mSelectedRow);
 			if (mSelectedRow < VScrollBar.Value)
 			{
@@ -1582,11 +1582,11 @@ namespace NorviRio
 				CmbBox_EditBox.Items.Clear();
 				CmbBox_EditBox.Items.Add("?");
 				string fach = pCells[row, column].Fach;
-				foreach (Lehrer item in mAktSchuljahr.Lehrerliste)
+				foreach (Lehrer lehrer in mAktSchuljahr.Lehrerliste)
 				{
-					if (item.UnterrichtetFach(fach))
+					if (lehrer.UnterrichtetFach(fach))
 					{
-						CmbBox_EditBox.Items.Add(item.Kuerzel);
+						CmbBox_EditBox.Items.Add(lehrer.Kuerzel);
 					}
 				}
 				CmbBox_EditBox.Items.Add("--------------------------------");
@@ -1619,22 +1619,22 @@ namespace NorviRio
 					// Class and subject are read from the teacher cell to the right.
 					Klasse klasse = mAktSchuljahr.Klassenliste.GetKlasse(pCells[row, column + 1].Klasse, false);
 					string kuerzel = mAktSchuljahr.Faecherliste.GetFach(pCells[row, column + 1].Fach, true).Kuerzel;
-					UZV uZV = mAktSchuljahr.UZVliste.GetUZV(klasse.Name + kuerzel);
+					UZV uzv = mAktSchuljahr.UZVliste.GetUZV(klasse.Name + kuerzel);
 					float stunden = mAktSchuljahr.Stundenlistenliste.GetListe(klasse.Stundenliste).Fachstunden.GetFachStunden(kuerzel).Stunden;
-					float num = System.Convert.ToSingle(content);
-					float stundenKorrektur = uZV.StundenKorrektur;
+					float neueStunden = System.Convert.ToSingle(content);
+					float stundenKorrektur = uzv.StundenKorrektur;
 					// Only the difference to the planned hours is stored. Planned 4 and entered 5
 					// give a correction of 1, and the cell later shows 4+1 = 5.
-					float num2 = num - stunden;
+					float neueKorrektur = neueStunden - stunden;
 					// Raises CellContentValidated only when the correction actually changes.
-					if (stundenKorrektur != num2)
+					if (stundenKorrektur != neueKorrektur)
 					{
 						// Copies taken before and after the change let event handlers see the old
 						// and the new state.
-						UZV obj = uZV.DeepCopy();
-						mAktSchuljahr.SetUZVStundenKorrektur(uZV, num2);
-                        UZV uZVNew = uZV.DeepCopy();
-						CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(obj, uZVNew));
+						UZV alterUzv = uzv.DeepCopy();
+						mAktSchuljahr.SetUZVStundenKorrektur(uzv, neueKorrektur);
+                        UZV neuerUzv = uzv.DeepCopy();
+						CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(alterUzv, neuerUzv));
 					}
 				}
 				if (mEditControl == CmbBox_EditBox)
@@ -1653,26 +1653,26 @@ namespace NorviRio
 					}
 					pCells[row, column].Text1 = CmbBox_EditBox.Text.Trim();
 					mLastEditBoxStr = "";
-					Klasse klasse2 = mAktSchuljahr.Klassenliste.GetKlasse(pCells[row, column].Klasse, false);
-					string kuerzel2 = mAktSchuljahr.Faecherliste.GetFach(pCells[row, column].Fach, true).Kuerzel;
-					UZV uZV2 = mAktSchuljahr.UZVliste.GetUZV(klasse2.Name + kuerzel2);
+					Klasse klasse = mAktSchuljahr.Klassenliste.GetKlasse(pCells[row, column].Klasse, false);
+					string kuerzel = mAktSchuljahr.Faecherliste.GetFach(pCells[row, column].Fach, true).Kuerzel;
+					UZV uzv = mAktSchuljahr.UZVliste.GetUZV(klasse.Name + kuerzel);
 					// Maps this row to a teacher slot of the UZV. A subject with 3 teachers has
 					// rows with Folgezeilen 2, 1 and 0, which give slots 3-2-1 = 0, then 1, then
 					// 2.
-					int num3 = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(kuerzel2) - pRows[row].Folgezeilen - 1;
-					string lehrer = uZV2.GetLehrer(num3);
-					string text = pCells[row, column].Text1;
+					int lehrerPos = mAktSchuljahr.Stundenlistenliste.GetAnzahlLehrer(kuerzel) - pRows[row].Folgezeilen - 1;
+					string lehrer = uzv.GetLehrer(lehrerPos);
+					string neuerLehrer = pCells[row, column].Text1;
 					// An unchanged teacher closes the editor without raising CellContentValidated.
-					if (text == lehrer)
+					if (neuerLehrer == lehrer)
 					{
 						IsEdited = false;
 						CmbBox_EditBox.Visible = false;
 						return true;
 					}
-					UZV obj2 = uZV2.DeepCopy();
-					mAktSchuljahr.SetUZVLehrer(uZV2, text, num3);
-                    UZV uZVNew2 = uZV2.DeepCopy();
-					CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(obj2, uZVNew2));
+					UZV alterUzv = uzv.DeepCopy();
+					mAktSchuljahr.SetUZVLehrer(uzv, neuerLehrer, lehrerPos);
+                    UZV neuerUzv = uzv.DeepCopy();
+					CellContentValidated?.Invoke(this, new CellContentChangedEventArgs(alterUzv, neuerUzv));
 				}
 			}
 			// IsEdited zuerst: Mono zeichnet beim Verstecken sofort neu, und OnPaint zeigte den Editor sonst wieder.
@@ -1692,19 +1692,19 @@ namespace NorviRio
 
 		private void placeEditCell(int posx, int posy, int width, int height)
 		{
-			int num = BorderOffset;
-			int num2 = BorderOffset;
+			int inhaltX = BorderOffset;
+			int inhaltY = BorderOffset;
 			for (int i = 0; i < pCols.Count && pCols[i].IsType(UZVContentType.Fronter); i++)
 			{
-				num += Convert.ToInt32(pCols[i].Width);
+				inhaltX += Convert.ToInt32(pCols[i].Width);
 			}
 			for (int j = 0; j < pRows.Count && pRows[j].IsType(UZVContentType.Header); j++)
 			{
-				num2 += Convert.ToInt32(pRows[j].Height);
+				inhaltY += Convert.ToInt32(pRows[j].Height);
 			}
 			// An editor whose cell has scrolled under the fixed header or fronter is hidden but
 			// stays open, and reappears when scrolled back.
-			if (posx < num || posy < num2)
+			if (posx < inhaltX || posy < inhaltY)
 			{
 				mEditControl.Visible = false;
 			}
@@ -1766,40 +1766,40 @@ namespace NorviRio
 		{
 			CancelEventArgs e = new CancelEventArgs(cancel: false);
 
-			string text = CmbBox_EditBox.Text;
+			string eingabe = CmbBox_EditBox.Text;
 			// beginEdit adds a separator and two hint lines after the teachers. Picking any of the
 			// last three items therefore counts as no teacher, "?".
 			if (CmbBox_EditBox.SelectedIndex >= CmbBox_EditBox.Items.Count - 3)
 			{
-				text = "?";
+				eingabe = "?";
 			}
-			if (text == "")
+			if (eingabe == "")
 			{
-				text = "?";
+				eingabe = "?";
 			}
-			if (text != "---" && text != "?")
+			if (eingabe != "---" && eingabe != "?")
 			{
-				if (mAktSchuljahr.Lehrerliste.GetLehrer(text, false) == null)
+				if (mAktSchuljahr.Lehrerliste.GetLehrer(eingabe, false) == null)
 				{
 					// An unknown teacher is rejected once with a message. Entering the same text
 					// again right after is accepted as "?", so the editor never stays blocked.
-					if (mLastEditBoxStr != text)
+					if (mLastEditBoxStr != eingabe)
 					{
-						mLastEditBoxStr = text;
+						mLastEditBoxStr = eingabe;
 						MessageBox.Show("Die von Ihnen eingegebene Lehrkraft konnte in der Lehrerliste nicht gefunden werden\n.Bitte korrigieren Sie die Eingabe", "Unzulässige Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						e.Cancel = true;
 						return e.Cancel;
 					}
-					text = "?";
+					eingabe = "?";
 					mLastEditBoxStr = "";
 				}
 				else
 				{
 					// A known teacher is stored by Kuerzel, however it was typed.
-					text = mAktSchuljahr.Lehrerliste.GetLehrer(text, false).Kuerzel;
+					eingabe = mAktSchuljahr.Lehrerliste.GetLehrer(eingabe, false).Kuerzel;
 				}
 			}
-			CmbBox_EditBox.Text = text;
+			CmbBox_EditBox.Text = eingabe;
 			e.Cancel = CmbBox_EditBox.ValidateListOptions();
 			if (e.Cancel)
 			{
