@@ -1327,7 +1327,7 @@ namespace NorviRio
 				{
 					UZVRow headerZeile = new UZVRow();
 					headerZeile.Height = 20;
-					headerZeile.Type.Set(0, value: true);
+					headerZeile.SetType(UZVContentType.Header);
 					pRows.Add(headerZeile);
 				}
 			}
@@ -1338,11 +1338,11 @@ namespace NorviRio
 			mAnzFronter = 2;
 			pCols.Clear();
 			UZVCol fronterSpalte = new UZVCol();
-			fronterSpalte.Type.Set(1, value: true);
+			fronterSpalte.SetType(UZVContentType.Fronter);
 			fronterSpalte.Width = 70;
 			pCols.Add(fronterSpalte);
 			fronterSpalte = new UZVCol();
-			fronterSpalte.Type.Set(2, value: true);
+			fronterSpalte.SetType(UZVContentType.Aufklappicon);
 			fronterSpalte.Width = 40;
 			pCols.Add(fronterSpalte);
 		}
@@ -1396,21 +1396,20 @@ namespace NorviRio
 			{
 				return;
 			}
-			foreach (object klasse in klliste)
+			foreach (Klasse klasse in klliste)
 			{
-				_ = (Klasse)klasse;
 				UZVCol spalte = new UZVCol();
 				// Each class adds a 30 px hours column and a teacher column of TeacherCellWidth.
 				// Class l thus owns columns 2+2l and 3+2l, which UpdateGrid and the Open/Close
 				// buttons rely on.
 				spalte.Width = 30;
-				spalte.Type.Set(3, value: true);
-				spalte.Type.Set(6, value: true);
+				spalte.SetType(UZVContentType.Klasse);
+				spalte.SetType(UZVContentType.Stundenzahl);
 				pCols.Add(spalte);
 				spalte = new UZVCol();
 				spalte.Width = mTeacherCellWidth;
-				spalte.Type.Set(3, value: true);
-				spalte.Type.Set(4, value: true);
+				spalte.SetType(UZVContentType.Klasse);
+				spalte.SetType(UZVContentType.Lehrer);
 				pCols.Add(spalte);
 			}
 		}
