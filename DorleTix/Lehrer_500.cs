@@ -45,13 +45,12 @@ namespace DorleTix
 		/// falls es so einen Lehrer nicht gibt, gibt die Methode null zurück
 		/// </summary>
 		/// <param name="kuerzel">das gesuchte Kuerzel</param>
-		/// <param name="isPersonalNr">bestimmt, ob zwischen Groß- und Kleinschreibung unterschieden wird
-		/// (der Name, unter dem Cntrl_UZVTable den Wert übergibt)</param>
+		/// <param name="casesensitiv">bestimmt, ob zwischen Groß- und Kleinschreibung unterschieden wird</param>
 		/// <returns>der gesuchte Lehrer oder null</returns>
-		public Lehrer GetLehrer(string kuerzel, bool isPersonalNr) 
+		public Lehrer GetLehrer(string kuerzel, bool casesensitiv) 
 		{
 			IEnumerator enu = this.GetEnumerator();
-			if (isPersonalNr)
+			if (casesensitiv)
 			{
 				while (enu.MoveNext())
 				{

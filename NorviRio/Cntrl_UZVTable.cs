@@ -1273,7 +1273,7 @@ namespace NorviRio
 										offeneKlassenStunden += stunden;
 										offeneZeilenStunden[zeile] += stunden;
 									}
-									Lehrer lehrer = mAktSchuljahr.Lehrerliste.GetLehrer(uzv.GetLehrer(lehrerPos), isPersonalNr: true);
+									Lehrer lehrer = mAktSchuljahr.Lehrerliste.GetLehrer(uzv.GetLehrer(lehrerPos), casesensitiv: true);
 									// A teacher who does not teach this subject takes precedence
 									// over the "?" highlight.
 									if (lehrer != null && !lehrer.UnterrichtetFach(fachStundenListe.GetFachStunden(fachIndex).Fachname))
