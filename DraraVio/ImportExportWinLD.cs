@@ -543,6 +543,7 @@ namespace DraraVio
 								if (ht.ContainsKey(tuzv.Id))
 								{
 									ReplaceKoppelString(uzvliste, (string) ht[tuzv.Id], koppelstr);
+									ht[tuzv.Id] = koppelstr;
 								}
 								else
 								{
@@ -556,6 +557,7 @@ namespace DraraVio
 								if (ht.ContainsKey(aktschulnr))
 								{
 									ReplaceKoppelString(uzvliste, (string) ht[aktschulnr], koppelstr);
+									ht[aktschulnr] = koppelstr;
 								}
 								else
 								{

@@ -149,11 +149,20 @@ public class DraraVioTests : IDisposable
 		// 5b D an 5a gekoppelt und mit 5b M in einer Fachgruppe: Partner, Kopplung und Gruppe unter einem Kürzel
 		untis.UZVliste.GetUZV("5bD").Kopplung = "5a";
 		untis.UZVliste.GetUZV("5bD").Gruppierung = untis.UZVliste.GetUZV("5bM").Gruppierung = 1;
-		Dictionary<string, string> kuerzel = ExportWinLD(Nachfuehren(untis), schule)[3].Cast<string>()
-			.Select(z => z.Replace("\"", "").Split(',')).ToDictionary(f => f[1] + f[2], f => f[5]);
-		Assert.Equal(new[] { "5aD 5bD 5bM", "5aM", "5aSP 5bSP" }, kuerzel.GroupBy(p => p.Value)
-			.Select(g => string.Join(" ", g.Select(p => p.Key).OrderBy(k => k, StringComparer.Ordinal))).OrderBy(k => k, StringComparer.Ordinal));
+		Assert.Equal(new[] { "5aD 5bD 5bM", "5aM", "5aSP 5bSP" }, Kopplungskuerzel(Nachfuehren(untis), schule));
+		// 5bM und 5cM an 5a gekoppelt, 5aM mit 5aD in einer Fachgruppe: auch die nach 5aM gelesene 5cM erhält das Kürzel der Gruppe
+		untis = ImportUntis(Pfade(Beispiele("Untis"), UntisDateien), ',');
+		untis.Klassenliste.Add(new Klasse("5c"));
+		Nachfuehren(untis);
+		untis.UZVliste.GetUZV("5bM").Kopplung = untis.UZVliste.GetUZV("5cM").Kopplung = "5a";
+		untis.UZVliste.GetUZV("5aD").Gruppierung = untis.UZVliste.GetUZV("5aM").Gruppierung = 1;
+		Assert.Equal(new[] { "5aD 5aM 5bM 5cM", "5aSP 5bSP", "5bD" }, Kopplungskuerzel(Nachfuehren(untis), schule));
 	}
+
+	/// <summary>Die UZVs aus stdplan.txt, zusammengefasst nach ihrem Kopplungskürzel.</summary>
+	static IEnumerable<string> Kopplungskuerzel(Schuljahr sj, Schule schule) =>
+		ExportWinLD(sj, schule)[3].Cast<string>().Select(z => z.Replace("\"", "").Split(',')).ToDictionary(f => f[1] + f[2], f => f[5])
+			.GroupBy(p => p.Value).Select(g => string.Join(" ", g.Select(p => p.Key).OrderBy(k => k, StringComparer.Ordinal))).OrderBy(k => k, StringComparer.Ordinal);
 	#endregion
 
 	#region Unterrichtsverteilung als Tabelle
