@@ -181,7 +181,7 @@ namespace DorleTix
 		//--------------------------------------------
 		// Import-Methode für das Binärformat des Programms. 
         // Es wird geprüft, welche Versionsnummer die Datein hat, ob die Daten gelesen werden können.
-        // A refused file (wrong or too new format) gives null, so the caller keeps its project.
+        // A refused or unreadable file (wrong or too new format, read error) gives null, so the caller keeps its project.
 		//--------------------------------------------
         public static SchuljahrListe LoadFileBin(String filename, Schule schule, SchuljahrListe liste)
         {
@@ -205,6 +205,7 @@ namespace DorleTix
             }
 
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DateiBinder();
 
             //dataInfo als erstes einlesen
             DataInfo dataInfo = new DataInfo();
@@ -305,6 +306,7 @@ namespace DorleTix
                     "Fehlermeldung:\n" + exc.ToString();
                 Messages.ShowAndLogMsg(UZV_Environment.GetErrorMsgCaption(3), 
                     txt, logtext, logInfo, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
             }
             return liste;
         }
@@ -682,6 +684,7 @@ namespace DorleTix
             }
 
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DateiBinder();
 
             //dataInfo als erstes einlesen
             DataInfo dataInfo = new DataInfo();
@@ -782,6 +785,25 @@ namespace DorleTix
                     break;
             }
             return newlist;
+        }
+
+        //--------------------------------------------
+        // Lässt beim Lesen der Projekt- und Vorlagedateien nur die Typen des Datenmodells
+        // (DorleTix, SelneLin) und die einfachen Typen und Listen zu, aus denen sie bestehen;
+        // jeder andere Typ bricht das Lesen ab.
+        //--------------------------------------------
+        private class DateiBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string assembly = new System.Reflection.AssemblyName(assemblyName).Name;
+                if (assembly == "DorleTix" || assembly == "SelneLin")
+                    return null;
+                Type typ = typeof(object).Assembly.GetType(typeName);
+                if (assembly == "mscorlib" && typ != null && (typ.IsPrimitive || typ == typeof(ArrayList) || typ == typeof(Hashtable)))
+                    return typ;
+                throw new System.Runtime.Serialization.SerializationException("Der Typ " + typeName + " gehört nicht in eine Projektdatei.");
+            }
         }
     }
 }

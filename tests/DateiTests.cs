@@ -194,20 +194,26 @@ namespace Tests
 		[Fact]
 		public void RefusedFileLeavesTheOpenProjectAndItsFile()
 		{
-			string text = pOrdner + "text.lzv", neuer = pOrdner + "neuer.lzv";
+			string text = pOrdner + "text.lzv", neuer = pOrdner + "neuer.lzv", fremd = pOrdner + "fremd.lzv";
 			File.WriteAllText(text, "kein Projekt");
 			using (FileStream stream = File.Create(neuer))
 				foreach (object wert in new object[] { "9.00", 900, "9.00", "", "", "" })
 					new BinaryFormatter().Serialize(stream, wert);
+			// ein Projekt, das neben dem Datenmodell einen fremden Typ trägt
+			Schule schule = new Schule();
+			SchuljahrListe liste = DorleTix.DataIO.LoadFileBin(pBeispiel, schule, new SchuljahrListe());
+			liste.GetAktuellesSchuljahr().Faecherliste.GetFach(0).ImpExStrings["Fremd"] = new Version(1, 0);
+			DorleTix.DataIO.SaveFileBin(fremd, schule, liste, liste.GetAktuellesSchuljahr());
 			using (Form_Main form = Starte())
 			{
 				Oeffne(form, pBeispiel);
 				string titel = form.Text;
 				OpenFileDialog dialog = Feld<OpenFileDialog>(form, "openFileDialog1");
-				foreach (string datei in new[] { text, neuer })
+				foreach (string datei in new[] { text, neuer, fremd })
 				{
 					List<string> meldungen = Meldungen(() => MitStandardDialog(dialog, () => Menue(form, "MItem_DateiOeffnen"), () => WaehleDatei(dialog, datei)));
-					Assert.Equal(datei == text ? "Fehlerhaftes oder falsches Datenformat" : "Zu neues Datenformat", meldungen.Single().Split(':')[0]);
+					Assert.Equal(datei == text ? "Fehlerhaftes oder falsches Datenformat" : datei == neuer ? "Zu neues Datenformat"
+						: UZV_Environment.GetErrorMsgCaption(3), meldungen.Single().Split(':')[0]);
 					Assert.Equal(titel, form.Text);
 					Assert.Equal(pBeispiel, UZV_Environment.GetRecentFiles()[0]);
 					Assert.DoesNotContain(datei, UZV_Environment.GetRecentFiles());
